@@ -25,9 +25,8 @@ public class GhostTower : UnityEngine.MonoBehaviour {
 		this.dist = (this.transform.position.x - this.character.transform.position.x)*(this.transform.position.x - this.character.transform.position.x) + (this.transform.position.z - this.character.transform.position.z)*(this.transform.position.z - this.character.transform.position.z);
 	}
 	public virtual void  turnToFace() {
-		// If the tower and the player share a z value this divides by zero; Atan also only gives
-		// -90..90, so it cannot tell sides apart.
-		double  temp = UnityEngine.Mathf.Atan((this.transform.position.x - this.character.transform.position.x)/(this.transform.position.z - this.character.transform.position.z));
+		// Atan2 tells the sides apart and needs no division, so any side of the tower works.
+		double  temp = UnityEngine.Mathf.Atan2(this.transform.position.x - this.character.transform.position.x, this.transform.position.z - this.character.transform.position.z);
 		temp = temp*180/3.1415927F;
 		if (temp < 0) {
 			temp += 360;

@@ -491,7 +491,7 @@ public class Grid : MonoBehaviour
 			}
 		}
 		numBlocks = num4;
-		// The tower wall goes on row 20 (indices 200..209), but the flag set below is for row 4.
+		// The tower wall goes on row 20 (indices 200..209) and flags that row complete.
 		for (i = 0; i < tilesPerRow; i++)
 		{
 			Block block2 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[200 + i].transform.position.x, blocks[200 + i].transform.position.y + 2f, blocks[200 + i].transform.position.z), base.transform.rotation);
@@ -499,7 +499,7 @@ public class Grid : MonoBehaviour
 			grid[(int)blocks[200 + i].transform.position.x, (int)blocks[200 + i].transform.position.z] = true;
 			block2.pos = 200 + i;
 		}
-		linecomplete[40 / tilesPerRow] = true;
+		linecomplete[200 / tilesPerRow] = true;
 		for (i = 0; i < tilesPerRow; i++)
 		{
 			Block block3 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[60 + i].transform.position.x, blocks[60 + i].transform.position.y + 2f, blocks[60 + i].transform.position.z), base.transform.rotation);
@@ -773,6 +773,7 @@ public class Grid : MonoBehaviour
 		grid[(int)blocks[92].transform.position.x, (int)blocks[92].transform.position.z] = true;
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[117].transform.position.x, blocks[117].transform.position.y + 2.5f, blocks[117].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[117].transform.position.x, (int)blocks[117].transform.position.z] = true;
+		redGems = 3;
 		int num8 = default(int);
 		// Range(0, 550) covers every tile; an occupied or destroyed tile means no fourth random
 		// red gem appears.
@@ -781,9 +782,8 @@ public class Grid : MonoBehaviour
 		{
 			UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[num8].transform.position.x, blocks[num8].transform.position.y + 2.5f, blocks[num8].transform.position.z), base.transform.rotation);
 			grid[(int)blocks[num8].transform.position.x, (int)blocks[num8].transform.position.z] = true;
+			redGems = 4;
 		}
-		// Counts the random red gem even when it was not placed.
-		redGems = 4;
 		// Goal on 545, the sixth tile of the last row of the narrow lower part.
 		Block block2 = (Block)UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[545].transform.position.x, blocks[545].transform.position.y + 1f, blocks[545].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[545].transform.position.x, (int)blocks[545].transform.position.z] = true;
@@ -1169,7 +1169,7 @@ public class Grid : MonoBehaviour
 			UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[429 + 60 * i].transform.position.x, blocks[429 + 60 * i].transform.position.y + 2.5f, blocks[429 + 60 * i].transform.position.z), base.transform.rotation);
 			grid[(int)blocks[429 + 60 * i].transform.position.x, (int)blocks[429 + 60 * i].transform.position.z] = true;
 		}
-		// 5 passes times 4 red gems gives 20; the count is set to 30.
-		redGems = 30;
+		// 5 passes times 4 red gems gives 20.
+		redGems = 20;
 	}
 }

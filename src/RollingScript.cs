@@ -21,8 +21,8 @@ public class RollingScript : MonoBehaviour {
 	{
     	customSkin.box.fontSize = (int)(Screen.height*0.05f);
 		done = false;
-		StartCoroutine(fetchDialogue());
         counter = 0;
+		StartCoroutine(fetchDialogue());
     
 	}
 
