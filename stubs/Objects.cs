@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		public virtual string name { get; set; }
 		internal bool destroyed;
 
 		internal Object ShallowCopy() => (Object)MemberwiseClone();
@@ -136,6 +136,12 @@ namespace UnityEngine
 		internal bool alive => !destroyed && !go.destroyed;
 
 		public GameObject gameObject => alive ? go : throw new MissingReferenceException(GetType().Name + " has been destroyed");
+
+		public override string name
+		{
+			get => gameObject.name;
+			set => gameObject.name = value;
+		}
 
 		public Transform transform => gameObject.transform;
 
