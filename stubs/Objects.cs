@@ -145,8 +145,6 @@ namespace UnityEngine
 
 		public Transform transform => gameObject.transform;
 
-		public string tag => gameObject.tag;
-
 		public Collider collider => GetComponent<Collider>();
 
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
@@ -194,8 +192,6 @@ namespace UnityEngine
 				rotation = keptRotation;
 			}
 		}
-
-		public int childCount => children.Count;
 
 		public Transform GetChild(int index) => children[index];
 

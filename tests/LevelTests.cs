@@ -20,7 +20,7 @@ public class LevelTests
 		Host.Load("Level " + level);
 		Host.Frame();
 		Grid grid = Play.All<Grid>().Single();
-		int tiles = Play.All<Block>().Count(b => b.tag == "Untagged");
+		int tiles = Play.All<Block>().Count(b => b.gameObject.tag == "Untagged");
 		Assert.Equal(grid.numBlocks - fountains - 1 - falseGoals, tiles);
 		Assert.Equal(fountains, Play.Tagged("heal").Count());
 		Assert.Single(Play.Tagged("destination"));
@@ -62,7 +62,7 @@ public class LevelTests
 		Play.Start("Level 1");
 		Play.Do("hold W 120");
 		Assert.True(Grid.linecomplete[6] && Grid.linecomplete[20]);
-		Block spike = Play.All<Block>().Single(b => b.tag == "tower" && b.transform.position.x == 3 && b.transform.position.z == 6);
+		Block spike = Play.All<Block>().Single(b => b.gameObject.tag == "tower" && b.transform.position.x == 3 && b.transform.position.z == 6);
 		Play.Do("hold Space 1");
 		Assert.Single(Play.All<Bullet>());
 		Play.Do("wait 2");
@@ -202,7 +202,7 @@ public class LevelTests
 	public void BrokenGemTowerLeavesAGemOnItsFreedCell()
 	{
 		Play.Start("Level 0");
-		Block tower = Play.All<Block>().First(b => b.tag == "gemTower" && b.pos == 63);
+		Block tower = Play.All<Block>().First(b => b.gameObject.tag == "gemTower" && b.pos == 63);
 		tower.ApplyDamage(60);
 		Assert.Equal(40, tower.HP);
 		Assert.True(Grid.grid[3, 6]);
@@ -212,7 +212,7 @@ public class LevelTests
 		Assert.False(Grid.grid[3, 6]);
 		Assert.False(Grid.linecomplete[6]);
 		Assert.Contains(Play.Tagged("gem"), g => g.transform.position.x == 3 && g.transform.position.z == 6);
-		Block goal = Play.All<Block>().Single(b => b.tag == "destination");
+		Block goal = Play.All<Block>().Single(b => b.gameObject.tag == "destination");
 		goal.ApplyDamage(1000);
 		Assert.Equal(100, goal.HP);
 	}
