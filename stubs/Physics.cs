@@ -32,7 +32,7 @@ namespace UnityEngine
 		public static Collider[] OverlapSphere(Vector3 position, float radius)
 		{
 			var found = new List<Collider>();
-			foreach (Collider collider in Host.Colliders())
+			foreach (Collider collider in Host.Live<Collider>())
 			{
 				Bounds box = collider.bounds;
 				float dx = position.x - Math.Clamp(position.x, box.min.x, box.max.x);
