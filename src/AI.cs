@@ -23,8 +23,8 @@ public class AI : MonoBehaviour
 		if (pos != -1)
 		{
 			grid.makeNewTower(pos);
+			money -= 200;
 		}
-		money -= 200;
 	}
 	
 	public virtual void BuildGem()
@@ -34,8 +34,8 @@ public class AI : MonoBehaviour
 		if (pos != -1)
 		{
 			grid.makeNewGemTower(pos);
+			money -= 1000;
 		}
-		money -= 1000;
 	}
 
 	public virtual void BuildGhost()
@@ -45,8 +45,8 @@ public class AI : MonoBehaviour
 		if (pos != -1)
 		{
 			grid.makeNewGhost(pos);
+			money -= 1000;
 		}
-		money -= 1000;
 	}
 	
 	public virtual void BuildTower()

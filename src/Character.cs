@@ -48,7 +48,7 @@ public class Character : UnityEngine.MonoBehaviour {
 		this.state = "idle";
 	}
 	public virtual void  Start() {
-		this.speed = UnityEngine.PlayerPrefs.GetInt("speed");
+		this.speed = UnityEngine.PlayerPrefs.GetFloat("speed");
 		this.attack = UnityEngine.PlayerPrefs.GetInt("attack");
 		this.maxHP = UnityEngine.PlayerPrefs.GetInt("maxHP");
 		// maxHP must be nonzero before OnGUI runs, since the health bar width divides by it.
@@ -330,9 +330,7 @@ public class Character : UnityEngine.MonoBehaviour {
 				UnityEngine.PlayerPrefs.SetInt("damagecost", this.damagecost);
 				UnityEngine.PlayerPrefs.SetInt("hpcost", this.hpcost);
 				UnityEngine.PlayerPrefs.SetInt("numDynamites", this.numDynamites);
-				// Speed is saved as an int, so each 0.25 upgrade is lost from the saved value
-				// until it adds up to a whole number.
-				UnityEngine.PlayerPrefs.SetInt("speed", ((int)this.speed));
+				UnityEngine.PlayerPrefs.SetFloat("speed", this.speed);
 				UnityEngine.PlayerPrefs.SetInt("attack", this.attack);
 				UnityEngine.PlayerPrefs.SetInt("maxHP", this.maxHP);
 				UnityEngine.PlayerPrefs.SetInt("waitshoot", this.waitshoot);
@@ -429,7 +427,7 @@ public class Character : UnityEngine.MonoBehaviour {
 								UnityEngine.PlayerPrefs.SetInt("damagecost", this.damagecost);
 								UnityEngine.PlayerPrefs.SetInt("hpcost", this.hpcost);
 								UnityEngine.PlayerPrefs.SetInt("numDynamites", this.numDynamites);
-								UnityEngine.PlayerPrefs.SetInt("speed", ((int)this.speed));
+								UnityEngine.PlayerPrefs.SetFloat("speed", this.speed);
 								UnityEngine.PlayerPrefs.SetInt("attack", this.attack);
 								UnityEngine.PlayerPrefs.SetInt("maxHP", this.maxHP);
 								UnityEngine.PlayerPrefs.SetInt("waitshoot", this.waitshoot);

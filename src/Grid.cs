@@ -664,10 +664,10 @@ public class Grid : MonoBehaviour
 			block3.pos = 60 + i;
 		}
 		linecomplete[60 / tilesPerRow] = true;
-		// Unlike level 0, these red gems leave their cells free, so the ghost and tower rolls
-		// below can land on them.
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[110].transform.position.x, blocks[110].transform.position.y + 2.5f, blocks[110].transform.position.z), base.transform.rotation);
+		grid[(int)blocks[110].transform.position.x, (int)blocks[110].transform.position.z] = true;
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[119].transform.position.x, blocks[119].transform.position.y + 2.5f, blocks[119].transform.position.z), base.transform.rotation);
+		grid[(int)blocks[119].transform.position.x, (int)blocks[119].transform.position.z] = true;
 		redGems = 2;
 		int num5 = default(int);
 		int num6 = default(int);

@@ -33,7 +33,7 @@ public class Title : MonoBehaviour {
 			PlayerPrefs.SetInt("damagecost", 1);
 			PlayerPrefs.SetInt("hpcost", 1);
 			PlayerPrefs.SetInt("numDynamites", 0);
-			PlayerPrefs.SetInt("speed", 3);
+			PlayerPrefs.SetFloat("speed", 3);
 			PlayerPrefs.SetInt("attack", 20);
 			PlayerPrefs.SetInt("maxHP", 100);
 			PlayerPrefs.SetInt("waitshoot", 10);
@@ -48,7 +48,7 @@ public class Title : MonoBehaviour {
 			PlayerPrefs.SetInt("damagecost", 1);
 			PlayerPrefs.SetInt("hpcost", 1);
 			PlayerPrefs.SetInt("numDynamites", 0);
-			PlayerPrefs.SetInt("speed", 3);
+			PlayerPrefs.SetFloat("speed", 3);
 			PlayerPrefs.SetInt("attack", 20);
 			PlayerPrefs.SetInt("maxHP", 100);
 			PlayerPrefs.SetInt("waitshoot", 10);

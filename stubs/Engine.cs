@@ -2,6 +2,7 @@
 // for the components the scripts use without drawing: no sound plays, no light shines.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -61,15 +62,21 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		const string FileName = "PlayerPrefs.txt";
-		static Dictionary<string, int> values;
+		static Dictionary<string, string> values;
 
-		static Dictionary<string, int> Values => values ??= File.Exists(FileName)
-			? File.ReadAllLines(FileName).Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]))
-			: new Dictionary<string, int>();
+		static Dictionary<string, string> Values => values ??= File.Exists(FileName)
+			? File.ReadAllLines(FileName).Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => pair[1])
+			: new Dictionary<string, string>();
 
-		public static int GetInt(string key) => Values.TryGetValue(key, out int value) ? value : 0;
+		public static int GetInt(string key) => Values.TryGetValue(key, out string value) ? int.Parse(value) : 0;
 
-		public static void SetInt(string key, int value)
+		public static float GetFloat(string key) => Values.TryGetValue(key, out string value) ? float.Parse(value, CultureInfo.InvariantCulture) : 0;
+
+		public static void SetInt(string key, int value) => Set(key, value.ToString());
+
+		public static void SetFloat(string key, float value) => Set(key, value.ToString(CultureInfo.InvariantCulture));
+
+		static void Set(string key, string value)
 		{
 			Values[key] = value;
 			File.WriteAllLines(FileName, Values.Select(pair => pair.Key + "=" + pair.Value));

@@ -85,12 +85,13 @@ public class HeroTests
 		Play.Start("Level " + level);
 		Grid.guy.gems = 42;
 		Grid.guy.attack = 23;
+		Grid.guy.speed = 3.25f;
 		Play.Touch(Play.Tagged("destination").Single());
 		Play.Do("wait 28");
 		Assert.Equal("Level " + level, Host.Scene);
 		Play.Do("wait 3");
 		Assert.Equal(next, Host.Scene);
-		Assert.Equal((42, 23, level + 1), (PlayerPrefs.GetInt("gems"), PlayerPrefs.GetInt("attack"), PlayerPrefs.GetInt("level")));
+		Assert.Equal((42, 23, 3.25f, level + 1), (PlayerPrefs.GetInt("gems"), PlayerPrefs.GetInt("attack"), PlayerPrefs.GetFloat("speed"), PlayerPrefs.GetInt("level")));
 		if (next.StartsWith("Level"))
 		{
 			Play.Do("wait 1");
@@ -104,6 +105,7 @@ public class HeroTests
 		Play.Start("Level 3");
 		Grid.guy.gems = 7;
 		Grid.guy.maxHP = 130;
+		Grid.guy.speed = 3.25f;
 		Grid.guy.hp = 0;
 		Play.Do("wait 1");
 		Assert.Equal("lose", Grid.state);
@@ -112,7 +114,7 @@ public class HeroTests
 		Play.Do("click Restart", "wait 1");
 		Assert.Equal("Level 3", Host.Scene);
 		Assert.Equal("inGame", Grid.state);
-		Assert.Equal((130, 130), (Grid.guy.maxHP, (int)Grid.guy.hp));
+		Assert.Equal((130, 130, 3.25f), (Grid.guy.maxHP, (int)Grid.guy.hp, Grid.guy.speed));
 	}
 
 	[Theory]

@@ -175,7 +175,7 @@ public class LevelTests
 		Assert.Equal(-1, grid.getNearestBlock());
 		AI.money = 200;
 		Play.All<AI>().Single().BuildSpike();
-		Assert.Equal(0, AI.money);
+		Assert.Equal(200, AI.money);
 	}
 
 	[Fact]

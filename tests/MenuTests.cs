@@ -3,7 +3,7 @@ using Xunit;
 
 public class MenuTests
 {
-	static readonly string[] Stats = { "gems", "speedcost", "fireratecost", "damagecost", "hpcost", "numDynamites", "speed", "attack", "maxHP", "waitshoot", "level", "gender" };
+	static readonly string[] Stats = { "gems", "speedcost", "fireratecost", "damagecost", "hpcost", "numDynamites", "attack", "maxHP", "waitshoot", "level", "gender" };
 
 	[Theory]
 	[InlineData("Dana", 1)]
@@ -12,13 +12,15 @@ public class MenuTests
 	{
 		foreach (string stat in Stats)
 			PlayerPrefs.SetInt(stat, 99);
+		PlayerPrefs.SetFloat("speed", 99);
 		Host.Load("Title");
 		Host.Frame();
 		Play.Do("click " + hero);
 		Assert.Equal("CutScene1", Host.Scene);
-		int[] expected = { 20, 1, 1, 1, 1, 0, 3, 20, 100, 10, 1, gender };
+		int[] expected = { 20, 1, 1, 1, 1, 0, 20, 100, 10, 1, gender };
 		for (int k = 0; k < Stats.Length; k++)
 			Assert.Equal(expected[k], PlayerPrefs.GetInt(Stats[k]));
+		Assert.Equal(3f, PlayerPrefs.GetFloat("speed"));
 	}
 
 	[Fact]
