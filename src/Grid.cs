@@ -103,6 +103,7 @@ public class Grid : MonoBehaviour
 		{
 			linecomplete[i] = false;
 		}
+		redGems = 0;
 		CreateBlocks();
 		state = "inGame";
 	}

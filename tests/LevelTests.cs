@@ -219,6 +219,8 @@ public class LevelTests
 
 	[Theory]
 	[InlineData(0, 0)]
+	[InlineData(1, 0)]
+	[InlineData(2, 0)]
 	[InlineData(3, 0)]
 	[InlineData(4, 0)]
 	[InlineData(4, 14)]
@@ -227,7 +229,8 @@ public class LevelTests
 	[InlineData(7, 0)]
 	public void TotemIncomeCountsTheRedGemsOnTheBoard(int level, int seed)
 	{
-		Play.Start("Title");
+		// Level 7's red gems are left behind.
+		Play.Start("Level 7");
 		Random.seed = seed;
 		Host.Load("Level " + level);
 		Host.Frame();

@@ -14,8 +14,6 @@ static class Play
 	/// <summary>A new game: the title's "Dana" saves every starting stat, then the scene starts.</summary>
 	public static void Start(string scene)
 	{
-		// A static of the scripts keeps its value between scenes; a new run starts it at 0.
-		Grid.redGems = 0;
 		// The same layouts every run.
 		Random.seed = 1;
 		Host.Load("Title");
