@@ -129,23 +129,23 @@ public class Grid : MonoBehaviour
 
 	public virtual void loadNextLevel()
 	{
-		int num = level + 1;
-		PlayerPrefs.SetInt("level", num);
+		int nextLevel = level + 1;
+		PlayerPrefs.SetInt("level", nextLevel);
 		if (level == 7)
 		{
 			Application.LoadLevel("End");
 		}
-		else if (num == 2)
+		else if (nextLevel == 2)
 		{
 			Application.LoadLevel("CutScene2");
 		}
-		else if (num == 7)
+		else if (nextLevel == 7)
 		{
 			Application.LoadLevel("CutScene3");
 		}
 		else
 		{
-			Application.LoadLevel((string)RuntimeServices.op_Addition("Level ", num.ToString()));
+			Application.LoadLevel((string)RuntimeServices.op_Addition("Level ", nextLevel.ToString()));
 		}
 	}
 
@@ -221,33 +221,33 @@ public class Grid : MonoBehaviour
 	/// </summary>
 	public virtual object getNearestBlock()
 	{
-		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array candidates = new UnityScript.Lang.Array();
 		for (int i = 0; i < numBlocks; i++)
 		{
 			try
 			{
 				// Tiles destroyed during setup throw when their transform is read; the empty catch
 				// skips them instead of ending the search.
-				float num = guy.x - blocks[i].transform.position.x;
-				float num2 = guy.z - blocks[i].transform.position.z;
-				num = num * num + num2 * num2;
+				float distance = guy.x - blocks[i].transform.position.x;
+				float dz = guy.z - blocks[i].transform.position.z;
+				distance = distance * distance + dz * dz;
 				// Compares squared distance against 9 so no square root is needed; a tile exactly
 				// 3 away is excluded.
-				if (!(num >= 9f) && getPos(i) == 0)
+				if (!(distance >= 9f) && getPos(i) == 0)
 				{
-					array.push(i);
+					candidates.push(i);
 				}
 			}
 			catch (Exception)
 			{
 			}
 		}
-		if (array.length != 0)
+		if (candidates.length != 0)
 		{
 			// The upper bound of the int Random.Range is exclusive, so every collected index can
 			// be picked and none past the end.
-			int num3 = UnityEngine.Random.Range(0, array.length);
-			return array[num3];
+			int pick = UnityEngine.Random.Range(0, candidates.length);
+			return candidates[pick];
 		}
 		return -1;
 	}
@@ -282,32 +282,32 @@ public class Grid : MonoBehaviour
 	{
 		// A stored gender of 1 selects the first prefab; any other value, including the default 0
 		// when never set, selects the second.
-		int num = PlayerPrefs.GetInt("gender");
-		float num2 = blocks[pos].transform.position.x;
-		float num3 = blocks[pos].transform.position.z;
-		Transform transform = null;
-		if (num == 1)
+		int gender = PlayerPrefs.GetInt("gender");
+		float x = blocks[pos].transform.position.x;
+		float z = blocks[pos].transform.position.z;
+		Transform model = null;
+		if (gender == 1)
 		{
 			// Height comes from the grid's own y rather than the tile's, so the hero spawns 2.5
 			// units above the board origin.
-			guy = (Character)UnityEngine.Object.Instantiate(characterPrefab, new Vector3(num2, base.transform.position.y + 2.5f, num3), base.transform.rotation);
+			guy = (Character)UnityEngine.Object.Instantiate(characterPrefab, new Vector3(x, base.transform.position.y + 2.5f, z), base.transform.rotation);
 			// Only the first child model is turned around; the root keeps the grid's rotation and
 			// direction starts at 0.
-			transform = guy.transform.GetChild(0);
-			transform.transform.Rotate(Vector3.up * -180f);
+			model = guy.transform.GetChild(0);
+			model.transform.Rotate(Vector3.up * -180f);
 			// The hero's logical x and z start as the tile's world position; getNearestBlock
 			// measures distance from these.
-			guy.x = num2;
-			guy.z = num3;
+			guy.x = x;
+			guy.z = z;
 			guy.direction = 0;
 		}
 		else
 		{
-			guy = (Character)UnityEngine.Object.Instantiate(characterPrefab2, new Vector3(num2, base.transform.position.y + 2.5f, num3), base.transform.rotation);
-			transform = guy.transform.GetChild(0);
-			transform.transform.Rotate(Vector3.up * -180f);
-			guy.x = num2;
-			guy.z = num3;
+			guy = (Character)UnityEngine.Object.Instantiate(characterPrefab2, new Vector3(x, base.transform.position.y + 2.5f, z), base.transform.rotation);
+			model = guy.transform.GetChild(0);
+			model.transform.Rotate(Vector3.up * -180f);
+			guy.x = x;
+			guy.z = z;
 			guy.direction = 0;
 		}
 	}
@@ -354,59 +354,59 @@ public class Grid : MonoBehaviour
 	{
 		// Board is 10 columns by 50 rows, so blocks holds exactly 500 tiles and index = row * 10 +
 		// column.
-		int num = 10;
-		int num2 = 50;
-		blocks = new Block[num * num2];
+		int columns = 10;
+		int rows = 50;
+		blocks = new Block[columns * rows];
 		int i = 0;
-		int num3 = 0;
-		int num4 = 0;
+		int j = 0;
+		int count = 0;
 		// Tiles are filled row by row, so blocks order matches the row-major index used by every
 		// fixed position below.
 		for (i = 0; i < length; i++)
 		{
-			for (num3 = 0; num3 < width; num3++)
+			for (j = 0; j < width; j++)
 			{
-				if (i < num2 && num3 < num)
+				if (i < rows && j < columns)
 				{
-					valid[i, num3] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)num3 * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
-					blocks[num4] = block;
-					num4++;
+					valid[i, j] = true;
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					blocks[count] = block;
+					count++;
 					// Marks the new tile's cell free; this also clears any occupancy left from a
 					// previous level in the same session.
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
 				}
 				else
 				{
-					valid[i, num3] = false;
+					valid[i, j] = false;
 				}
 			}
 		}
-		numBlocks = num4;
+		numBlocks = count;
 		// The fountain replaces tile 9 (row 0, last column); its cell is marked occupied before
 		// the tile is destroyed so getPos on it returns -1 afterwards.
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[9].transform.position.x, blocks[9].transform.position.y + 2f, blocks[9].transform.position.z), base.transform.rotation);
-		gameObject.transform.RotateAround(gameObject.transform.position, Vector3.right, -90f);
+		GameObject fountainObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[9].transform.position.x, blocks[9].transform.position.y + 2f, blocks[9].transform.position.z), base.transform.rotation);
+		fountainObject.transform.RotateAround(fountainObject.transform.position, Vector3.right, -90f);
 		grid[(int)blocks[9].transform.position.x, (int)blocks[9].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[9].gameObject);
 		// Fills row 4 (indices 40..49) with towers and flags it complete, since every cell in it
 		// is now occupied.
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block2 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[40 + i].transform.position.x, blocks[40 + i].transform.position.y + 2f, blocks[40 + i].transform.position.z), base.transform.rotation);
-			block2.breakable = true;
+			Block tower = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[40 + i].transform.position.x, blocks[40 + i].transform.position.y + 2f, blocks[40 + i].transform.position.z), base.transform.rotation);
+			tower.breakable = true;
 			grid[(int)blocks[40 + i].transform.position.x, (int)blocks[40 + i].transform.position.z] = true;
-			block2.pos = 40 + i;
+			tower.pos = 40 + i;
 		}
 		linecomplete[40 / tilesPerRow] = true;
 		// Row 6 (indices 60..69) becomes a full wall of gem towers and is flagged complete the
 		// same way.
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block3 = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[60 + i].transform.position.x, blocks[60 + i].transform.position.y + 2f, blocks[60 + i].transform.position.z), base.transform.rotation);
-			block3.breakable = true;
+			Block gemTower = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[60 + i].transform.position.x, blocks[60 + i].transform.position.y + 2f, blocks[60 + i].transform.position.z), base.transform.rotation);
+			gemTower.breakable = true;
 			grid[(int)blocks[60 + i].transform.position.x, (int)blocks[60 + i].transform.position.z] = true;
-			block3.pos = 60 + i;
+			gemTower.pos = 60 + i;
 		}
 		linecomplete[60 / tilesPerRow] = true;
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[110].transform.position.x, blocks[110].transform.position.y + 2.5f, blocks[110].transform.position.z), base.transform.rotation);
@@ -415,50 +415,50 @@ public class Grid : MonoBehaviour
 		grid[(int)blocks[119].transform.position.x, (int)blocks[119].transform.position.z] = true;
 		// Must match the number of red gems placed above.
 		redGems = 2;
-		int num5 = default(int);
-		int num6 = default(int);
+		int pos = default(int);
+		int choice = default(int);
 		// Up to 30 loose gems on indices 0..349; a roll landing on an occupied tile is skipped,
 		// not retried, so fewer may appear.
 		for (i = 0; i < 30; i++)
 		{
 			// Loose gems do not mark their cell occupied, so later towers or ghosts can be placed
 			// on the same tile.
-			num5 = UnityEngine.Random.Range(0, 350);
-			if (getPos(num5) != 0)
+			pos = UnityEngine.Random.Range(0, 350);
+			if (getPos(pos) != 0)
 			{
 				continue;
 			}
-			num6 = UnityEngine.Random.Range(0, 2);
-			if (num6 == 1)
+			choice = UnityEngine.Random.Range(0, 2);
+			if (choice == 1)
 			{
-				UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[num5].transform.position.x, blocks[num5].transform.position.y + 2.5f, blocks[num5].transform.position.z), base.transform.rotation);
+				UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 2.5f, blocks[pos].transform.position.z), base.transform.rotation);
 			}
 			else
 			{
-				UnityEngine.Object.Instantiate(orangegem, new Vector3(blocks[num5].transform.position.x, blocks[num5].transform.position.y + 2.5f, blocks[num5].transform.position.z), base.transform.rotation);
+				UnityEngine.Object.Instantiate(orangegem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 2.5f, blocks[pos].transform.position.z), base.transform.rotation);
 			}
 		}
 		for (i = 0; i < 30; i++)
 		{
 			// Ghosts and gem towers start at index 80 so the first eight rows near the start stay
 			// clear of them.
-			num5 = UnityEngine.Random.Range(80, 350);
-			if (getPos(num5) == 0)
+			pos = UnityEngine.Random.Range(80, 350);
+			if (getPos(pos) == 0)
 			{
-				num6 = UnityEngine.Random.Range(0, 2);
-				if (num6 == 1)
+				choice = UnityEngine.Random.Range(0, 2);
+				if (choice == 1)
 				{
-					makeNewGhost(num5);
+					makeNewGhost(pos);
 				}
 				else
 				{
-					makeNewGemTower(num5);
+					makeNewGemTower(pos);
 				}
 			}
 		}
 		// The goal replaces tile 305 (row 30, column 5); it is placed after the random fill, so a
 		// tower may already sit there.
-		Block block4 = (Block)UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[305].transform.position.x, blocks[305].transform.position.y + 1f, blocks[305].transform.position.z), base.transform.rotation);
+		UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[305].transform.position.x, blocks[305].transform.position.y + 1f, blocks[305].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[305].transform.position.x, (int)blocks[305].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[305].gameObject);
 		// Hero starts on tile 13, row 1 column 3, which no fixed piece occupies.
@@ -467,59 +467,59 @@ public class Grid : MonoBehaviour
 
 	public virtual void Level1Init()
 	{
-		int num = 10;
-		int num2 = 50;
-		blocks = new Block[num * num2];
+		int columns = 10;
+		int rows = 50;
+		blocks = new Block[columns * rows];
 		int i = 0;
-		int num3 = 0;
-		int num4 = 0;
+		int j = 0;
+		int count = 0;
 		for (i = 0; i < length; i++)
 		{
-			for (num3 = 0; num3 < width; num3++)
+			for (j = 0; j < width; j++)
 			{
-				if (i < num2 && num3 < num)
+				if (i < rows && j < columns)
 				{
-					valid[i, num3] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)num3 * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
-					blocks[num4] = block;
-					num4++;
+					valid[i, j] = true;
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					blocks[count] = block;
+					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
 				}
 				else
 				{
-					valid[i, num3] = false;
+					valid[i, j] = false;
 				}
 			}
 		}
-		numBlocks = num4;
+		numBlocks = count;
 		// The tower wall goes on row 20 (indices 200..209) and flags that row complete.
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block2 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[200 + i].transform.position.x, blocks[200 + i].transform.position.y + 2f, blocks[200 + i].transform.position.z), base.transform.rotation);
-			block2.breakable = true;
+			Block tower = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[200 + i].transform.position.x, blocks[200 + i].transform.position.y + 2f, blocks[200 + i].transform.position.z), base.transform.rotation);
+			tower.breakable = true;
 			grid[(int)blocks[200 + i].transform.position.x, (int)blocks[200 + i].transform.position.z] = true;
-			block2.pos = 200 + i;
+			tower.pos = 200 + i;
 		}
 		linecomplete[200 / tilesPerRow] = true;
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block3 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[60 + i].transform.position.x, blocks[60 + i].transform.position.y + 2f, blocks[60 + i].transform.position.z), base.transform.rotation);
-			block3.breakable = true;
+			Block tower = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[60 + i].transform.position.x, blocks[60 + i].transform.position.y + 2f, blocks[60 + i].transform.position.z), base.transform.rotation);
+			tower.breakable = true;
 			grid[(int)blocks[60 + i].transform.position.x, (int)blocks[60 + i].transform.position.z] = true;
-			block3.pos = 60 + i;
+			tower.pos = 60 + i;
 		}
 		linecomplete[60 / tilesPerRow] = true;
-		int num5 = default(int);
+		int pos = default(int);
 		// Up to 40 towers on 70..299; skipped rolls are not retried.
 		for (i = 0; i < 40; i++)
 		{
-			num5 = UnityEngine.Random.Range(70, 300);
-			if (getPos(num5) == 0)
+			pos = UnityEngine.Random.Range(70, 300);
+			if (getPos(pos) == 0)
 			{
-				makeNewTower(num5);
+				makeNewTower(pos);
 			}
 		}
-		Block block4 = (Block)UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[305].transform.position.x, blocks[305].transform.position.y + 1f, blocks[305].transform.position.z), base.transform.rotation);
+		UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[305].transform.position.x, blocks[305].transform.position.y + 1f, blocks[305].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[305].transform.position.x, (int)blocks[305].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[305].gameObject);
 		CreateCharacter(13);
@@ -527,92 +527,92 @@ public class Grid : MonoBehaviour
 
 	public virtual void Level2Init()
 	{
-		int num = 10;
-		int num2 = 50;
-		blocks = new Block[num * num2];
+		int columns = 10;
+		int rows = 50;
+		blocks = new Block[columns * rows];
 		int i = 0;
-		int num3 = 0;
-		int num4 = 0;
+		int j = 0;
+		int count = 0;
 		for (i = 0; i < length; i++)
 		{
-			for (num3 = 0; num3 < width; num3++)
+			for (j = 0; j < width; j++)
 			{
-				if (i < num2 && num3 < num)
+				if (i < rows && j < columns)
 				{
-					valid[i, num3] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)num3 * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
-					blocks[num4] = block;
-					num4++;
+					valid[i, j] = true;
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					blocks[count] = block;
+					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
 				}
 				else
 				{
-					valid[i, num3] = false;
+					valid[i, j] = false;
 				}
 			}
 		}
-		numBlocks = num4;
+		numBlocks = count;
 		// Towers on every other column of row 8 (80, 82, ..., 88), five in total.
 		for (i = 0; i < tilesPerRow; i += 2)
 		{
-			Block block2 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[80 + i].transform.position.x, blocks[80 + i].transform.position.y + 2f, blocks[80 + i].transform.position.z), base.transform.rotation);
-			block2.breakable = true;
+			Block tower = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[80 + i].transform.position.x, blocks[80 + i].transform.position.y + 2f, blocks[80 + i].transform.position.z), base.transform.rotation);
+			tower.breakable = true;
 			grid[(int)blocks[80 + i].transform.position.x, (int)blocks[80 + i].transform.position.z] = true;
-			block2.pos = 80 + i;
+			tower.pos = 80 + i;
 		}
 		linecomplete[80 / tilesPerRow] = true;
 		// Gem towers at columns 1, 5 and 9 of row 10.
 		for (i = 1; i < tilesPerRow; i += 4)
 		{
-			Block block3 = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[100 + i].transform.position.x, blocks[100 + i].transform.position.y + 2f, blocks[100 + i].transform.position.z), base.transform.rotation);
-			block3.breakable = true;
+			Block gemTower = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[100 + i].transform.position.x, blocks[100 + i].transform.position.y + 2f, blocks[100 + i].transform.position.z), base.transform.rotation);
+			gemTower.breakable = true;
 			grid[(int)blocks[100 + i].transform.position.x, (int)blocks[100 + i].transform.position.z] = true;
-			block3.pos = 100 + i;
+			gemTower.pos = 100 + i;
 		}
 		linecomplete[100 / tilesPerRow] = true;
 		// Fountain on tile 58, row 5 column 8; its tile is destroyed so it reads -1 afterwards.
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[58].transform.position.x, blocks[58].transform.position.y + 2f, blocks[58].transform.position.z), base.transform.rotation);
-		gameObject.transform.RotateAround(gameObject.transform.position, Vector3.right, -90f);
+		GameObject fountainObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[58].transform.position.x, blocks[58].transform.position.y + 2f, blocks[58].transform.position.z), base.transform.rotation);
+		fountainObject.transform.RotateAround(fountainObject.transform.position, Vector3.right, -90f);
 		grid[(int)blocks[58].transform.position.x, (int)blocks[58].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[58].gameObject);
-		int num5 = default(int);
+		int pos = default(int);
 		// Gem towers are rolled before plain towers, so they get first claim on free tiles in
 		// 100..299.
 		for (i = 0; i < 10; i++)
 		{
-			num5 = UnityEngine.Random.Range(100, 300);
-			if (getPos(num5) == 0)
+			pos = UnityEngine.Random.Range(100, 300);
+			if (getPos(pos) == 0)
 			{
-				makeNewGemTower(num5);
+				makeNewGemTower(pos);
 			}
 		}
 		for (i = 0; i < 40; i++)
 		{
-			num5 = UnityEngine.Random.Range(100, 300);
-			if (getPos(num5) == 0)
+			pos = UnityEngine.Random.Range(100, 300);
+			if (getPos(pos) == 0)
 			{
-				makeNewTower(num5);
+				makeNewTower(pos);
 			}
 		}
 		for (i = 0; i < 10; i++)
 		{
-			num5 = UnityEngine.Random.Range(0, 300);
-			if (getPos(num5) != 0)
+			pos = UnityEngine.Random.Range(0, 300);
+			if (getPos(pos) != 0)
 			{
 				continue;
 			}
-			int num6 = UnityEngine.Random.Range(0, 2);
-			if (num6 == 1)
+			int choice = UnityEngine.Random.Range(0, 2);
+			if (choice == 1)
 			{
 				// Gems in this level float lower, at 1.8 units, than in the other levels.
-				UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[num5].transform.position.x, blocks[num5].transform.position.y + 1.8f, blocks[num5].transform.position.z), base.transform.rotation);
+				UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 1.8f, blocks[pos].transform.position.z), base.transform.rotation);
 			}
 			else
 			{
-				UnityEngine.Object.Instantiate(orangegem, new Vector3(blocks[num5].transform.position.x, blocks[num5].transform.position.y + 1.8f, blocks[num5].transform.position.z), base.transform.rotation);
+				UnityEngine.Object.Instantiate(orangegem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 1.8f, blocks[pos].transform.position.z), base.transform.rotation);
 			}
 		}
-		Block block4 = (Block)UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[305].transform.position.x, blocks[305].transform.position.y + 1f, blocks[305].transform.position.z), base.transform.rotation);
+		UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[305].transform.position.x, blocks[305].transform.position.y + 1f, blocks[305].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[305].transform.position.x, (int)blocks[305].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[305].gameObject);
 		CreateCharacter(13);
@@ -620,49 +620,49 @@ public class Grid : MonoBehaviour
 
 	public virtual void Level3Init()
 	{
-		int num = 10;
-		int num2 = 50;
-		blocks = new Block[num * num2];
+		int columns = 10;
+		int rows = 50;
+		blocks = new Block[columns * rows];
 		int i = 0;
-		int num3 = 0;
-		int num4 = 0;
+		int j = 0;
+		int count = 0;
 		for (i = 0; i < length; i++)
 		{
-			for (num3 = 0; num3 < width; num3++)
+			for (j = 0; j < width; j++)
 			{
-				if (i < num2 && num3 < num)
+				if (i < rows && j < columns)
 				{
-					valid[i, num3] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)num3 * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
-					blocks[num4] = block;
-					num4++;
+					valid[i, j] = true;
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					blocks[count] = block;
+					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
 				}
 				else
 				{
-					valid[i, num3] = false;
+					valid[i, j] = false;
 				}
 			}
 		}
-		numBlocks = num4;
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[8].transform.position.x, blocks[8].transform.position.y + 2f, blocks[8].transform.position.z), base.transform.rotation);
-		gameObject.transform.RotateAround(gameObject.transform.position, Vector3.right, -90f);
+		numBlocks = count;
+		GameObject fountainObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[8].transform.position.x, blocks[8].transform.position.y + 2f, blocks[8].transform.position.z), base.transform.rotation);
+		fountainObject.transform.RotateAround(fountainObject.transform.position, Vector3.right, -90f);
 		grid[(int)blocks[8].transform.position.x, (int)blocks[8].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[8].gameObject);
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block2 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[40 + i].transform.position.x, blocks[40 + i].transform.position.y + 2f, blocks[40 + i].transform.position.z), base.transform.rotation);
-			block2.breakable = true;
+			Block tower = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[40 + i].transform.position.x, blocks[40 + i].transform.position.y + 2f, blocks[40 + i].transform.position.z), base.transform.rotation);
+			tower.breakable = true;
 			grid[(int)blocks[40 + i].transform.position.x, (int)blocks[40 + i].transform.position.z] = true;
-			block2.pos = 40 + i;
+			tower.pos = 40 + i;
 		}
 		linecomplete[40 / tilesPerRow] = true;
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block3 = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[60 + i].transform.position.x, blocks[60 + i].transform.position.y + 2f, blocks[60 + i].transform.position.z), base.transform.rotation);
-			block3.breakable = true;
+			Block gemTower = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[60 + i].transform.position.x, blocks[60 + i].transform.position.y + 2f, blocks[60 + i].transform.position.z), base.transform.rotation);
+			gemTower.breakable = true;
 			grid[(int)blocks[60 + i].transform.position.x, (int)blocks[60 + i].transform.position.z] = true;
-			block3.pos = 60 + i;
+			gemTower.pos = 60 + i;
 		}
 		linecomplete[60 / tilesPerRow] = true;
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[110].transform.position.x, blocks[110].transform.position.y + 2.5f, blocks[110].transform.position.z), base.transform.rotation);
@@ -670,42 +670,42 @@ public class Grid : MonoBehaviour
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[119].transform.position.x, blocks[119].transform.position.y + 2.5f, blocks[119].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[119].transform.position.x, (int)blocks[119].transform.position.z] = true;
 		redGems = 2;
-		int num5 = default(int);
-		int num6 = default(int);
+		int pos = default(int);
+		int choice = default(int);
 		for (i = 0; i < 30; i++)
 		{
-			num5 = UnityEngine.Random.Range(0, 350);
-			if (getPos(num5) != 0)
+			pos = UnityEngine.Random.Range(0, 350);
+			if (getPos(pos) != 0)
 			{
 				continue;
 			}
-			num6 = UnityEngine.Random.Range(0, 2);
-			if (num6 == 1)
+			choice = UnityEngine.Random.Range(0, 2);
+			if (choice == 1)
 			{
-				UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[num5].transform.position.x, blocks[num5].transform.position.y + 2.5f, blocks[num5].transform.position.z), base.transform.rotation);
+				UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 2.5f, blocks[pos].transform.position.z), base.transform.rotation);
 			}
 			else
 			{
-				UnityEngine.Object.Instantiate(orangegem, new Vector3(blocks[num5].transform.position.x, blocks[num5].transform.position.y + 2.5f, blocks[num5].transform.position.z), base.transform.rotation);
+				UnityEngine.Object.Instantiate(orangegem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 2.5f, blocks[pos].transform.position.z), base.transform.rotation);
 			}
 		}
 		for (i = 0; i < 30; i++)
 		{
-			num5 = UnityEngine.Random.Range(80, 350);
-			if (getPos(num5) == 0)
+			pos = UnityEngine.Random.Range(80, 350);
+			if (getPos(pos) == 0)
 			{
-				num6 = UnityEngine.Random.Range(0, 2);
-				if (num6 == 1)
+				choice = UnityEngine.Random.Range(0, 2);
+				if (choice == 1)
 				{
-					makeNewGhost(num5);
+					makeNewGhost(pos);
 				}
 				else
 				{
-					makeNewGemTower(num5);
+					makeNewGemTower(pos);
 				}
 			}
 		}
-		Block block4 = (Block)UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[305].transform.position.x, blocks[305].transform.position.y + 1f, blocks[305].transform.position.z), base.transform.rotation);
+		UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[305].transform.position.x, blocks[305].transform.position.y + 1f, blocks[305].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[305].transform.position.x, (int)blocks[305].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[305].gameObject);
 		CreateCharacter(13);
@@ -715,57 +715,57 @@ public class Grid : MonoBehaviour
 	{
 		// Two parts: 15 rows of 30 columns (450 tiles), then 10 rows of 10 columns at columns
 		// 10..19 (100 tiles), 550 in all.
-		int num = 30;
-		int num2 = 10;
-		int num3 = 10;
-		int num4 = 15;
-		int num5 = 10;
-		blocks = new Block[num * num4 + num5 * num3];
+		int wideColumns = 30;
+		int narrowStart = 10;
+		int narrowColumns = 10;
+		int wideRows = 15;
+		int narrowRows = 10;
+		blocks = new Block[wideColumns * wideRows + narrowRows * narrowColumns];
 		int i = 0;
-		int num6 = 0;
-		int num7 = 0;
+		int j = 0;
+		int count = 0;
 		// Index is row * 30 + column only within the first 15 rows; from index 450 on, each row
 		// has only 10 tiles.
 		for (i = 0; i < length; i++)
 		{
-			for (num6 = 0; num6 < width; num6++)
+			for (j = 0; j < width; j++)
 			{
-				if (i < num4 && num6 < num || (i < num4 + num5 && i >= num4 && num6 >= num2 && num6 < num2 + num3))
+				if (i < wideRows && j < wideColumns || (i < wideRows + narrowRows && i >= wideRows && j >= narrowStart && j < narrowStart + narrowColumns))
 				{
-					valid[i, num6] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)num6 * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
-					blocks[num7] = block;
-					num7++;
+					valid[i, j] = true;
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					blocks[count] = block;
+					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
 				}
 				else
 				{
-					valid[i, num6] = false;
+					valid[i, j] = false;
 				}
 			}
 		}
-		numBlocks = num7;
-		// This loop runs once, with num6 = 7, placing gem towers on 217..232: columns 7..22 of row
+		numBlocks = count;
+		// This loop runs once, with j = 7, placing gem towers on 217..232: columns 7..22 of row
 		// 7.
-		for (num6 = 7; num6 < 8; num6++)
+		for (j = 7; j < 8; j++)
 		{
 			for (i = 0; i < 16; i++)
 			{
-				makeNewGemTower(7 + i + num6 * 30);
+				makeNewGemTower(7 + i + j * 30);
 			}
 		}
 		// Gem towers on columns 7 and 22 of rows 0..7, two vertical walls; tiles 217 and 232 are
 		// requested twice.
-		for (num6 = 0; num6 < 8; num6++)
+		for (j = 0; j < 8; j++)
 		{
 			for (i = 0; i < 1; i++)
 			{
-				makeNewGemTower(7 + i + num6 * 30);
-				makeNewGemTower(22 + i + num6 * 30);
+				makeNewGemTower(7 + i + j * 30);
+				makeNewGemTower(22 + i + j * 30);
 			}
 		}
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[78].transform.position.x, blocks[78].transform.position.y + 2f, blocks[78].transform.position.z), base.transform.rotation);
-		gameObject.transform.RotateAround(gameObject.transform.position, Vector3.right, -90f);
+		GameObject fountainObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[78].transform.position.x, blocks[78].transform.position.y + 2f, blocks[78].transform.position.z), base.transform.rotation);
+		fountainObject.transform.RotateAround(fountainObject.transform.position, Vector3.right, -90f);
 		grid[(int)blocks[78].transform.position.x, (int)blocks[78].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[78].gameObject);
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[405].transform.position.x, blocks[405].transform.position.y + 2.5f, blocks[405].transform.position.z), base.transform.rotation);
@@ -775,56 +775,56 @@ public class Grid : MonoBehaviour
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[117].transform.position.x, blocks[117].transform.position.y + 2.5f, blocks[117].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[117].transform.position.x, (int)blocks[117].transform.position.z] = true;
 		redGems = 3;
-		int num8 = default(int);
+		int pos = default(int);
 		// Range(0, 550) covers every tile; an occupied or destroyed tile means no fourth random
 		// red gem appears.
-		num8 = UnityEngine.Random.Range(0, 550);
-		if (getPos(num8) == 0)
+		pos = UnityEngine.Random.Range(0, 550);
+		if (getPos(pos) == 0)
 		{
-			UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[num8].transform.position.x, blocks[num8].transform.position.y + 2.5f, blocks[num8].transform.position.z), base.transform.rotation);
-			grid[(int)blocks[num8].transform.position.x, (int)blocks[num8].transform.position.z] = true;
+			UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 2.5f, blocks[pos].transform.position.z), base.transform.rotation);
+			grid[(int)blocks[pos].transform.position.x, (int)blocks[pos].transform.position.z] = true;
 			redGems = 4;
 		}
 		// Goal on 545, the sixth tile of the last row of the narrow lower part.
-		Block block2 = (Block)UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[545].transform.position.x, blocks[545].transform.position.y + 1f, blocks[545].transform.position.z), base.transform.rotation);
+		UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[545].transform.position.x, blocks[545].transform.position.y + 1f, blocks[545].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[545].transform.position.x, (int)blocks[545].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[545].gameObject);
 		for (i = 0; i < 10; i++)
 		{
 			// Random pieces are limited to 210..549, below row 7 of the wide part and the lower
 			// part.
-			num8 = UnityEngine.Random.Range(210, 550);
-			if (getPos(num8) == 0)
+			pos = UnityEngine.Random.Range(210, 550);
+			if (getPos(pos) == 0)
 			{
-				makeNewTower(num8);
+				makeNewTower(pos);
 			}
 		}
 		for (i = 0; i < 20; i++)
 		{
-			num8 = UnityEngine.Random.Range(210, 550);
-			if (getPos(num8) == 0)
+			pos = UnityEngine.Random.Range(210, 550);
+			if (getPos(pos) == 0)
 			{
-				makeNewGemTower(num8);
+				makeNewGemTower(pos);
 				// This reroll is overwritten at the top of the next pass.
-				num8 = UnityEngine.Random.Range(210, 550);
+				pos = UnityEngine.Random.Range(210, 550);
 			}
 		}
 		for (i = 0; i < 20; i++)
 		{
-			num8 = UnityEngine.Random.Range(210, 550);
-			if (getPos(num8) == 0)
+			pos = UnityEngine.Random.Range(210, 550);
+			if (getPos(pos) == 0)
 			{
-				makeNewGhost(num8);
-				num8 = UnityEngine.Random.Range(210, 550);
+				makeNewGhost(pos);
+				pos = UnityEngine.Random.Range(210, 550);
 			}
 		}
 		for (i = 0; i < 15; i++)
 		{
-			num8 = UnityEngine.Random.Range(210, 550);
-			if (getPos(num8) == 0)
+			pos = UnityEngine.Random.Range(210, 550);
+			if (getPos(pos) == 0)
 			{
-				UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[num8].transform.position.x, blocks[num8].transform.position.y + 2.5f, blocks[num8].transform.position.z), base.transform.rotation);
-				grid[(int)blocks[num8].transform.position.x, (int)blocks[num8].transform.position.z] = true;
+				UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 2.5f, blocks[pos].transform.position.z), base.transform.rotation);
+				grid[(int)blocks[pos].transform.position.x, (int)blocks[pos].transform.position.z] = true;
 			}
 		}
 		// Hero on tile 13, row 0 column 13, between the two gem tower walls.
@@ -835,71 +835,71 @@ public class Grid : MonoBehaviour
 	{
 		// Two parts: 20 rows of 10 columns (200 tiles), then 10 rows of 30 columns (300 tiles),
 		// 500 in all.
-		int num = 10;
-		int num2 = 30;
-		int num3 = 20;
-		int num4 = 10;
-		blocks = new Block[num * num3 + num4 * num2];
-		Debug.LogError(num * num3 + num4 * num2);
+		int narrowColumns = 10;
+		int wideColumns = 30;
+		int narrowRows = 20;
+		int wideRows = 10;
+		blocks = new Block[narrowColumns * narrowRows + wideRows * wideColumns];
+		Debug.LogError(narrowColumns * narrowRows + wideRows * wideColumns);
 		int i = 0;
-		int num5 = 0;
-		int num6 = 0;
+		int j = 0;
+		int count = 0;
 		for (i = 0; i < length; i++)
 		{
-			for (num5 = 0; num5 < width; num5++)
+			for (j = 0; j < width; j++)
 			{
 				// Rows 20..29 are 30 tiles wide, so tile index there is 200 + (row - 20) * 30 +
 				// column.
-				if (i < num3 && num5 < num || (i < num3 + num4 && i >= num3 && num5 < num2))
+				if (i < narrowRows && j < narrowColumns || (i < narrowRows + wideRows && i >= narrowRows && j < wideColumns))
 				{
-					Debug.Log(num6);
-					valid[i, num5] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)num5 * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
-					blocks[num6] = block;
-					num6++;
+					Debug.Log(count);
+					valid[i, j] = true;
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					blocks[count] = block;
+					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
 				}
 				else
 				{
-					valid[i, num5] = false;
+					valid[i, j] = false;
 				}
 			}
 		}
-		numBlocks = num6;
+		numBlocks = count;
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block2 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[80 + i].transform.position.x, blocks[80 + i].transform.position.y + 2f, blocks[80 + i].transform.position.z), base.transform.rotation);
-			block2.breakable = true;
+			Block tower = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[80 + i].transform.position.x, blocks[80 + i].transform.position.y + 2f, blocks[80 + i].transform.position.z), base.transform.rotation);
+			tower.breakable = true;
 			grid[(int)blocks[80 + i].transform.position.x, (int)blocks[80 + i].transform.position.z] = true;
-			block2.pos = 80 + i;
+			tower.pos = 80 + i;
 		}
 		linecomplete[80 / tilesPerRow] = true;
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block3 = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[100 + i].transform.position.x, blocks[100 + i].transform.position.y + 2f, blocks[100 + i].transform.position.z), base.transform.rotation);
-			block3.breakable = true;
+			Block gemTower = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[100 + i].transform.position.x, blocks[100 + i].transform.position.y + 2f, blocks[100 + i].transform.position.z), base.transform.rotation);
+			gemTower.breakable = true;
 			grid[(int)blocks[100 + i].transform.position.x, (int)blocks[100 + i].transform.position.z] = true;
-			block3.pos = 100 + i;
+			gemTower.pos = 100 + i;
 		}
 		linecomplete[100 / tilesPerRow] = true;
 		for (i = 0; i < tilesPerRow; i++)
 		{
 			// 211 + 30 * i walks column 1 down each of the ten wide rows, making a tower column;
 			// the gem towers follow in column 2.
-			Block block4 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[211 + 30 * i].transform.position.x, blocks[211 + 30 * i].transform.position.y + 2f, blocks[211 + 30 * i].transform.position.z), base.transform.rotation);
-			block4.breakable = true;
+			Block tower = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[211 + 30 * i].transform.position.x, blocks[211 + 30 * i].transform.position.y + 2f, blocks[211 + 30 * i].transform.position.z), base.transform.rotation);
+			tower.breakable = true;
 			grid[(int)blocks[211 + 30 * i].transform.position.x, (int)blocks[211 + 30 * i].transform.position.z] = true;
-			block4.pos = 211 + 30 * i;
+			tower.pos = 211 + 30 * i;
 		}
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block5 = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[212 + 30 * i].transform.position.x, blocks[212 + 30 * i].transform.position.y + 2f, blocks[212 + 30 * i].transform.position.z), base.transform.rotation);
-			block5.breakable = true;
+			Block gemTower = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[212 + 30 * i].transform.position.x, blocks[212 + 30 * i].transform.position.y + 2f, blocks[212 + 30 * i].transform.position.z), base.transform.rotation);
+			gemTower.breakable = true;
 			grid[(int)blocks[212 + 30 * i].transform.position.x, (int)blocks[212 + 30 * i].transform.position.z] = true;
-			block5.pos = 212 + 30 * i;
+			gemTower.pos = 212 + 30 * i;
 		}
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[9].transform.position.x, blocks[9].transform.position.y + 2f, blocks[9].transform.position.z), base.transform.rotation);
-		gameObject.transform.RotateAround(gameObject.transform.position, Vector3.right, -90f);
+		GameObject fountainObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[9].transform.position.x, blocks[9].transform.position.y + 2f, blocks[9].transform.position.z), base.transform.rotation);
+		fountainObject.transform.RotateAround(fountainObject.transform.position, Vector3.right, -90f);
 		grid[(int)blocks[9].transform.position.x, (int)blocks[9].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[9].gameObject);
 		// Red gems on 210 and 219 are columns 0 and 9 of the first wide row; 400 and 450 are
@@ -914,49 +914,49 @@ public class Grid : MonoBehaviour
 		grid[(int)blocks[400].transform.position.x, (int)blocks[400].transform.position.z] = true;
 		redGems = 4;
 		// Goal on 438, column 8 of the sixth wide row.
-		Block block6 = (Block)UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[438].transform.position.x, blocks[438].transform.position.y + 1f, blocks[438].transform.position.z), base.transform.rotation);
+		UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[438].transform.position.x, blocks[438].transform.position.y + 1f, blocks[438].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[438].transform.position.x, (int)blocks[438].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[438].gameObject);
-		int num7 = default(int);
-		int num8 = default(int);
+		int pos = default(int);
+		int choice = default(int);
 		for (i = 0; i < 30; i++)
 		{
-			num7 = UnityEngine.Random.Range(20, 480);
-			if (getPos(num7) == 0)
+			pos = UnityEngine.Random.Range(20, 480);
+			if (getPos(pos) == 0)
 			{
-				num8 = UnityEngine.Random.Range(0, 2);
-				if (num8 == 1)
+				choice = UnityEngine.Random.Range(0, 2);
+				if (choice == 1)
 				{
-					UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[num7].transform.position.x, blocks[num7].transform.position.y + 2.5f, blocks[num7].transform.position.z), base.transform.rotation);
+					UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 2.5f, blocks[pos].transform.position.z), base.transform.rotation);
 				}
 				else
 				{
-					UnityEngine.Object.Instantiate(orangegem, new Vector3(blocks[num7].transform.position.x, blocks[num7].transform.position.y + 2.5f, blocks[num7].transform.position.z), base.transform.rotation);
+					UnityEngine.Object.Instantiate(orangegem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 2.5f, blocks[pos].transform.position.z), base.transform.rotation);
 				}
 			}
 		}
 		for (i = 0; i < 50; i++)
 		{
-			num7 = UnityEngine.Random.Range(100, 480);
-			if (getPos(num7) == 0)
+			pos = UnityEngine.Random.Range(100, 480);
+			if (getPos(pos) == 0)
 			{
-				num8 = UnityEngine.Random.Range(0, 2);
-				if (num8 == 1)
+				choice = UnityEngine.Random.Range(0, 2);
+				if (choice == 1)
 				{
-					makeNewGhost(num7);
+					makeNewGhost(pos);
 				}
 				else
 				{
-					makeNewGemTower(num7);
+					makeNewGemTower(pos);
 				}
 			}
 		}
 		for (i = 0; i < 50; i++)
 		{
-			num7 = UnityEngine.Random.Range(100, 480);
-			if (getPos(num7) == 0)
+			pos = UnityEngine.Random.Range(100, 480);
+			if (getPos(pos) == 0)
 			{
-				makeNewTower(num7);
+				makeNewTower(pos);
 			}
 		}
 		CreateCharacter(13);
@@ -965,33 +965,32 @@ public class Grid : MonoBehaviour
 	public virtual void Level6Init()
 	{
 		// Shape: a 5 by 10 strip at columns 15..19, then a 35 wide 5 row band, then three 10 row
-		// strips at columns 0..9, 15..19 and 25..44.
-		int num = 5;
-		int num2 = 15;
-		int num3 = 35;
-		int num4 = 10;
-		int num5 = 5;
-		// The array is sized for 525 tiles; the shape adds more, so filling past that throws
-		// during the loop.
-		blocks = new Block[num * num4 + num3 * num5 + 250];
+		// strips at columns 0..9, 15..19 and 25..34.
+		int stripColumns = 5;
+		int stripStart = 15;
+		int bandColumns = 35;
+		int stripRows = 10;
+		int bandRows = 5;
+		// 50 + 175 + 250 = 475 tiles, as many as the shape has.
+		blocks = new Block[stripColumns * stripRows + bandColumns * bandRows + 250];
 		int i = 0;
-		int num6 = 0;
-		int num7 = 0;
+		int j = 0;
+		int count = 0;
 		for (i = 0; i < length; i++)
 		{
-			for (num6 = 0; num6 < width; num6++)
+			for (j = 0; j < width; j++)
 			{
-				if ((i < num4 && num6 >= num2 && num6 < num + num2) || (i < num4 + num5 && i >= num4 && num6 < num3) || (i < num4 * 2 + num5 && i >= num4 + num5 && num6 < num * 2) || (i < num4 * 2 + num5 && i >= num4 + num5 && num6 < num2 + num && num6 >= num2) || (i < num4 * 2 + num5 && i >= num4 + num5 && num6 < num2 * 2 + num && num6 >= num2 + num * 2))
+				if ((i < stripRows && j >= stripStart && j < stripColumns + stripStart) || (i < stripRows + bandRows && i >= stripRows && j < bandColumns) || (i < stripRows * 2 + bandRows && i >= stripRows + bandRows && j < stripColumns * 2) || (i < stripRows * 2 + bandRows && i >= stripRows + bandRows && j < stripStart + stripColumns && j >= stripStart) || (i < stripRows * 2 + bandRows && i >= stripRows + bandRows && j < stripStart * 2 + stripColumns && j >= stripStart + stripColumns * 2))
 				{
-					valid[i, num6] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)num6 * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
-					blocks[num7] = block;
-					num7++;
+					valid[i, j] = true;
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					blocks[count] = block;
+					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
 				}
 				else
 				{
-					valid[i, num6] = false;
+					valid[i, j] = false;
 				}
 			}
 		}
@@ -1000,38 +999,38 @@ public class Grid : MonoBehaviour
 		CreateCharacter(11);
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block2 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[80 + i].transform.position.x, blocks[80 + i].transform.position.y + 2f, blocks[80 + i].transform.position.z), base.transform.rotation);
-			block2.breakable = true;
+			Block tower = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[80 + i].transform.position.x, blocks[80 + i].transform.position.y + 2f, blocks[80 + i].transform.position.z), base.transform.rotation);
+			tower.breakable = true;
 			grid[(int)blocks[80 + i].transform.position.x, (int)blocks[80 + i].transform.position.z] = true;
-			block2.pos = 80 + i;
+			tower.pos = 80 + i;
 		}
 		linecomplete[80 / tilesPerRow] = true;
 		for (i = 0; i < tilesPerRow; i++)
 		{
-			Block block3 = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[100 + i].transform.position.x, blocks[100 + i].transform.position.y + 2f, blocks[100 + i].transform.position.z), base.transform.rotation);
-			block3.breakable = true;
+			Block gemTower = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[100 + i].transform.position.x, blocks[100 + i].transform.position.y + 2f, blocks[100 + i].transform.position.z), base.transform.rotation);
+			gemTower.breakable = true;
 			grid[(int)blocks[100 + i].transform.position.x, (int)blocks[100 + i].transform.position.z] = true;
-			block3.pos = 100 + i;
+			gemTower.pos = 100 + i;
 		}
 		linecomplete[100 / tilesPerRow] = true;
 		// Five towers and five gem towers, half as many as level 5, along the same 30 step
 		// pattern.
 		for (i = 0; i < tilesPerRow / 2; i++)
 		{
-			Block block4 = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[211 + 30 * i].transform.position.x, blocks[211 + 30 * i].transform.position.y + 2f, blocks[211 + 30 * i].transform.position.z), base.transform.rotation);
-			block4.breakable = true;
+			Block tower = (Block)UnityEngine.Object.Instantiate(towerPrefab, new Vector3(blocks[211 + 30 * i].transform.position.x, blocks[211 + 30 * i].transform.position.y + 2f, blocks[211 + 30 * i].transform.position.z), base.transform.rotation);
+			tower.breakable = true;
 			grid[(int)blocks[211 + 30 * i].transform.position.x, (int)blocks[211 + 30 * i].transform.position.z] = true;
-			block4.pos = 211 + 30 * i;
+			tower.pos = 211 + 30 * i;
 		}
 		for (i = 0; i < tilesPerRow / 2; i++)
 		{
-			Block block5 = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[212 + 30 * i].transform.position.x, blocks[212 + 30 * i].transform.position.y + 2f, blocks[212 + 30 * i].transform.position.z), base.transform.rotation);
-			block5.breakable = true;
+			Block gemTower = (Block)UnityEngine.Object.Instantiate(gemTowerPrefab, new Vector3(blocks[212 + 30 * i].transform.position.x, blocks[212 + 30 * i].transform.position.y + 2f, blocks[212 + 30 * i].transform.position.z), base.transform.rotation);
+			gemTower.breakable = true;
 			grid[(int)blocks[212 + 30 * i].transform.position.x, (int)blocks[212 + 30 * i].transform.position.z] = true;
-			block5.pos = 212 + 30 * i;
+			gemTower.pos = 212 + 30 * i;
 		}
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[9].transform.position.x, blocks[9].transform.position.y + 2f, blocks[9].transform.position.z), base.transform.rotation);
-		gameObject.transform.RotateAround(gameObject.transform.position, Vector3.right, -90f);
+		GameObject fountainObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[9].transform.position.x, blocks[9].transform.position.y + 2f, blocks[9].transform.position.z), base.transform.rotation);
+		fountainObject.transform.RotateAround(fountainObject.transform.position, Vector3.right, -90f);
 		grid[(int)blocks[9].transform.position.x, (int)blocks[9].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[9].gameObject);
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[210].transform.position.x, blocks[210].transform.position.y + 2.5f, blocks[210].transform.position.z), base.transform.rotation);
@@ -1047,91 +1046,91 @@ public class Grid : MonoBehaviour
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[319].transform.position.x, blocks[319].transform.position.y + 2.5f, blocks[319].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[319].transform.position.x, (int)blocks[319].transform.position.z] = true;
 		redGems = 6;
-		int num8 = default(int);
+		int pos = default(int);
 		// Range(0, 3) gives 0, 1 or 2, so the goal lands on 469, 462 or 455.
-		num8 = UnityEngine.Random.Range(0, 3);
-		Debug.LogError(num8);
-		Block block6 = (Block)UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[469 - num8 * 7].transform.position.x, blocks[469 - num8 * 7].transform.position.y + 1f, blocks[469 - num8 * 7].transform.position.z), base.transform.rotation);
-		grid[(int)blocks[469 - num8 * 7].transform.position.x, (int)blocks[469 - num8 * 7].transform.position.z] = true;
-		UnityEngine.Object.Destroy(blocks[469 - num8 * 7].gameObject);
-		int num9 = default(int);
+		pos = UnityEngine.Random.Range(0, 3);
+		Debug.LogError(pos);
+		UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[469 - pos * 7].transform.position.x, blocks[469 - pos * 7].transform.position.y + 1f, blocks[469 - pos * 7].transform.position.z), base.transform.rotation);
+		grid[(int)blocks[469 - pos * 7].transform.position.x, (int)blocks[469 - pos * 7].transform.position.z] = true;
+		UnityEngine.Object.Destroy(blocks[469 - pos * 7].gameObject);
+		int choice = default(int);
 		for (i = 0; i < 30; i++)
 		{
-			num8 = UnityEngine.Random.Range(20, 400);
-			if (getPos(num8) == 0)
+			pos = UnityEngine.Random.Range(20, 400);
+			if (getPos(pos) == 0)
 			{
-				num9 = UnityEngine.Random.Range(0, 2);
-				if (num9 == 1)
+				choice = UnityEngine.Random.Range(0, 2);
+				if (choice == 1)
 				{
-					UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[num8].transform.position.x, blocks[num8].transform.position.y + 2.5f, blocks[num8].transform.position.z), base.transform.rotation);
+					UnityEngine.Object.Instantiate(greengem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 2.5f, blocks[pos].transform.position.z), base.transform.rotation);
 				}
 				else
 				{
-					UnityEngine.Object.Instantiate(orangegem, new Vector3(blocks[num8].transform.position.x, blocks[num8].transform.position.y + 2.5f, blocks[num8].transform.position.z), base.transform.rotation);
+					UnityEngine.Object.Instantiate(orangegem, new Vector3(blocks[pos].transform.position.x, blocks[pos].transform.position.y + 2.5f, blocks[pos].transform.position.z), base.transform.rotation);
 				}
 			}
 		}
 		for (i = 0; i < 70; i++)
 		{
-			num8 = UnityEngine.Random.Range(100, 480);
-			if (getPos(num8) == 0)
+			pos = UnityEngine.Random.Range(100, 480);
+			if (getPos(pos) == 0)
 			{
-				num9 = UnityEngine.Random.Range(0, 2);
-				if (num9 == 1)
+				choice = UnityEngine.Random.Range(0, 2);
+				if (choice == 1)
 				{
-					makeNewGhost(num8);
+					makeNewGhost(pos);
 				}
 				else
 				{
-					makeNewGemTower(num8);
+					makeNewGemTower(pos);
 				}
 			}
 		}
 		for (i = 0; i < 70; i++)
 		{
-			num8 = UnityEngine.Random.Range(100, 400);
-			if (getPos(num8) == 0)
+			pos = UnityEngine.Random.Range(100, 400);
+			if (getPos(pos) == 0)
 			{
-				makeNewTower(num8);
+				makeNewTower(pos);
 			}
 		}
 	}
 
 	public virtual void Level7Init()
 	{
-		int num = 30;
-		int num2 = 10;
-		int num3 = 20;
-		int num4 = 10;
+		int wideColumns = 30;
+		int narrowStart = 10;
+		int narrowEnd = 20;
+		int bandRows = 10;
 		// Three 10 row bands: 30 wide, 10 wide at columns 10..19, then 30 wide, 300 + 100 + 300 =
 		// 700 tiles.
-		blocks = new Block[num * num4 + num2 * num4 + num * num4];
+		blocks = new Block[wideColumns * bandRows + narrowStart * bandRows + wideColumns * bandRows];
 		int i = 0;
-		int num5 = 0;
-		int num6 = 0;
+		int j = 0;
+		int count = 0;
 		for (i = 0; i < length; i++)
 		{
-			for (num5 = 0; num5 < width; num5++)
+			for (j = 0; j < width; j++)
 			{
-				if ((i < num4 && num5 < num) || (i < num4 * 2 && i >= num4 && num5 < num3 && num5 >= num2) || (i < num4 * 3 && i >= num4 * 2 && num5 < num))
+				if ((i < bandRows && j < wideColumns) || (i < bandRows * 2 && i >= bandRows && j < narrowEnd && j >= narrowStart) || (i < bandRows * 3 && i >= bandRows * 2 && j < wideColumns))
 				{
-					valid[i, num5] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)num5 * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
-					blocks[num6] = block;
-					num6++;
+					valid[i, j] = true;
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					blocks[count] = block;
+					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
 				}
 				else
 				{
-					valid[i, num5] = false;
+					valid[i, j] = false;
 				}
 			}
 		}
-		numBlocks = num6;
+		numBlocks = count;
 		// Hero on 345, column 5 of the first row of the narrow middle band.
 		CreateCharacter(345);
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[341].transform.position.x, blocks[341].transform.position.y + 2f, blocks[341].transform.position.z), base.transform.rotation);
-		gameObject.transform.RotateAround(gameObject.transform.position, Vector3.right, -90f);
+		GameObject fountainObject = (GameObject)UnityEngine.Object.Instantiate(fountain, new Vector3(blocks[341].transform.position.x, blocks[341].transform.position.y + 2f, blocks[341].transform.position.z), base.transform.rotation);
+		fountainObject.transform.RotateAround(fountainObject.transform.position, Vector3.right, -90f);
 		grid[(int)blocks[341].transform.position.x, (int)blocks[341].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[341].gameObject);
 		// The true goal and three false goals use the same height and all replace their tile.
