@@ -84,18 +84,10 @@ public class Grid : MonoBehaviour
 		PlayerPrefs.SetInt("level", level);
 		// The occupancy grid is indexed by world x and z truncated to int, not by tile index, so
 		// every tile's world position must stay within 0..999 on both axes or writes throw.
-		grid = (bool[,])System.Array.CreateInstance(typeof(bool), new int[2]
-		{
-			1000,
-			1000
-		});
+		grid = new bool[1000, 1000];
 		// valid is indexed [row, column] with row bounded by length and column by width; a level
 		// shape larger than 50 by 50 is never recorded here.
-		valid = (bool[,])System.Array.CreateInstance(typeof(bool), new int[2]
-		{
-			width,
-			length
-		});
+		valid = new bool[width, length];
 		// One flag per run of tilesPerRow consecutive tile indices; with 500 blocks and 10 per row
 		// that is 50 flags, indices 0..49.
 		linecomplete = new bool[numberOfBlocks / tilesPerRow];
@@ -262,8 +254,7 @@ public class Grid : MonoBehaviour
 		{
 			// Reading the transform of a destroyed tile or an index past the array throws, which
 			// is why callers treat -1 as not free.
-			int result = (checkPos(blocks[pos].transform.position.x, blocks[pos].transform.position.z) ? 1 : 0);
-			return result;
+			return checkPos(blocks[pos].transform.position.x, blocks[pos].transform.position.z) ? 1 : 0;
 		}
 		catch (Exception)
 		{
@@ -369,7 +360,7 @@ public class Grid : MonoBehaviour
 				if (i < rows && j < columns)
 				{
 					valid[i, j] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + i * distanceBetweenTiles), base.transform.rotation);
 					blocks[count] = block;
 					count++;
 					// Marks the new tile's cell free; this also clears any occupancy left from a
@@ -415,8 +406,8 @@ public class Grid : MonoBehaviour
 		grid[(int)blocks[119].transform.position.x, (int)blocks[119].transform.position.z] = true;
 		// Must match the number of red gems placed above.
 		redGems = 2;
-		int pos = default(int);
-		int choice = default(int);
+		int pos = 0;
+		int choice = 0;
 		// Up to 30 loose gems on indices 0..349; a roll landing on an occupied tile is skipped,
 		// not retried, so fewer may appear.
 		for (i = 0; i < 30; i++)
@@ -480,7 +471,7 @@ public class Grid : MonoBehaviour
 				if (i < rows && j < columns)
 				{
 					valid[i, j] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + i * distanceBetweenTiles), base.transform.rotation);
 					blocks[count] = block;
 					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
@@ -509,7 +500,7 @@ public class Grid : MonoBehaviour
 			tower.pos = 60 + i;
 		}
 		linecomplete[60 / tilesPerRow] = true;
-		int pos = default(int);
+		int pos = 0;
 		// Up to 40 towers on 70..299; skipped rolls are not retried.
 		for (i = 0; i < 40; i++)
 		{
@@ -540,7 +531,7 @@ public class Grid : MonoBehaviour
 				if (i < rows && j < columns)
 				{
 					valid[i, j] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + i * distanceBetweenTiles), base.transform.rotation);
 					blocks[count] = block;
 					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
@@ -575,7 +566,7 @@ public class Grid : MonoBehaviour
 		fountainObject.transform.RotateAround(fountainObject.transform.position, Vector3.right, -90f);
 		grid[(int)blocks[58].transform.position.x, (int)blocks[58].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[58].gameObject);
-		int pos = default(int);
+		int pos = 0;
 		// Gem towers are rolled before plain towers, so they get first claim on free tiles in
 		// 100..299.
 		for (i = 0; i < 10; i++)
@@ -633,7 +624,7 @@ public class Grid : MonoBehaviour
 				if (i < rows && j < columns)
 				{
 					valid[i, j] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + i * distanceBetweenTiles), base.transform.rotation);
 					blocks[count] = block;
 					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
@@ -670,8 +661,8 @@ public class Grid : MonoBehaviour
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[119].transform.position.x, blocks[119].transform.position.y + 2.5f, blocks[119].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[119].transform.position.x, (int)blocks[119].transform.position.z] = true;
 		redGems = 2;
-		int pos = default(int);
-		int choice = default(int);
+		int pos = 0;
+		int choice = 0;
 		for (i = 0; i < 30; i++)
 		{
 			pos = UnityEngine.Random.Range(0, 350);
@@ -733,7 +724,7 @@ public class Grid : MonoBehaviour
 				if (i < wideRows && j < wideColumns || (i < wideRows + narrowRows && i >= wideRows && j >= narrowStart && j < narrowStart + narrowColumns))
 				{
 					valid[i, j] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + i * distanceBetweenTiles), base.transform.rotation);
 					blocks[count] = block;
 					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
@@ -775,7 +766,7 @@ public class Grid : MonoBehaviour
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[117].transform.position.x, blocks[117].transform.position.y + 2.5f, blocks[117].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[117].transform.position.x, (int)blocks[117].transform.position.z] = true;
 		redGems = 3;
-		int pos = default(int);
+		int pos = 0;
 		// Range(0, 550) covers every tile; an occupied or destroyed tile means no fourth random
 		// red gem appears.
 		pos = UnityEngine.Random.Range(0, 550);
@@ -854,7 +845,7 @@ public class Grid : MonoBehaviour
 				{
 					Debug.Log(count);
 					valid[i, j] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + i * distanceBetweenTiles), base.transform.rotation);
 					blocks[count] = block;
 					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
@@ -917,8 +908,8 @@ public class Grid : MonoBehaviour
 		UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[438].transform.position.x, blocks[438].transform.position.y + 1f, blocks[438].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[438].transform.position.x, (int)blocks[438].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[438].gameObject);
-		int pos = default(int);
-		int choice = default(int);
+		int pos = 0;
+		int choice = 0;
 		for (i = 0; i < 30; i++)
 		{
 			pos = UnityEngine.Random.Range(20, 480);
@@ -983,7 +974,7 @@ public class Grid : MonoBehaviour
 				if ((i < stripRows && j >= stripStart && j < stripColumns + stripStart) || (i < stripRows + bandRows && i >= stripRows && j < bandColumns) || (i < stripRows * 2 + bandRows && i >= stripRows + bandRows && j < stripColumns * 2) || (i < stripRows * 2 + bandRows && i >= stripRows + bandRows && j < stripStart + stripColumns && j >= stripStart) || (i < stripRows * 2 + bandRows && i >= stripRows + bandRows && j < stripStart * 2 + stripColumns && j >= stripStart + stripColumns * 2))
 				{
 					valid[i, j] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + i * distanceBetweenTiles), base.transform.rotation);
 					blocks[count] = block;
 					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
@@ -1046,14 +1037,14 @@ public class Grid : MonoBehaviour
 		UnityEngine.Object.Instantiate(redgem, new Vector3(blocks[319].transform.position.x, blocks[319].transform.position.y + 2.5f, blocks[319].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[319].transform.position.x, (int)blocks[319].transform.position.z] = true;
 		redGems = 6;
-		int pos = default(int);
+		int pos = 0;
 		// Range(0, 3) gives 0, 1 or 2, so the goal lands on 469, 462 or 455.
 		pos = UnityEngine.Random.Range(0, 3);
 		Debug.LogError(pos);
 		UnityEngine.Object.Instantiate(destinationPrefab, new Vector3(blocks[469 - pos * 7].transform.position.x, blocks[469 - pos * 7].transform.position.y + 1f, blocks[469 - pos * 7].transform.position.z), base.transform.rotation);
 		grid[(int)blocks[469 - pos * 7].transform.position.x, (int)blocks[469 - pos * 7].transform.position.z] = true;
 		UnityEngine.Object.Destroy(blocks[469 - pos * 7].gameObject);
-		int choice = default(int);
+		int choice = 0;
 		for (i = 0; i < 30; i++)
 		{
 			pos = UnityEngine.Random.Range(20, 400);
@@ -1115,7 +1106,7 @@ public class Grid : MonoBehaviour
 				if ((i < bandRows && j < wideColumns) || (i < bandRows * 2 && i >= bandRows && j < narrowEnd && j >= narrowStart) || (i < bandRows * 3 && i >= bandRows * 2 && j < wideColumns))
 				{
 					valid[i, j] = true;
-					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + (float)j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + (float)i * distanceBetweenTiles), base.transform.rotation);
+					Block block = (Block)UnityEngine.Object.Instantiate(blockPrefab, new Vector3(base.transform.position.x + j * distanceBetweenTiles, base.transform.position.y, base.transform.position.z + i * distanceBetweenTiles), base.transform.rotation);
 					blocks[count] = block;
 					count++;
 					grid[(int)block.transform.position.x, (int)block.transform.position.z] = false;
