@@ -52,7 +52,7 @@ public class Character : UnityEngine.MonoBehaviour {
 		this.attack = UnityEngine.PlayerPrefs.GetInt("attack");
 		this.maxHP = UnityEngine.PlayerPrefs.GetInt("maxHP");
 		// maxHP must be nonzero before OnGUI runs, since the health bar width divides by it.
-		this.hp = @maxHP;
+		this.hp = maxHP;
 		this.zvel = 0;
 		this.xvel = 0;
 		this.angle = 270;
@@ -81,63 +81,63 @@ public class Character : UnityEngine.MonoBehaviour {
 	}
 	public virtual void  OnGUI() {
 		// Health bar fill in pixels, e.g. hp 50 of maxHP 100 on a 200-wide background gives 100.
-		float  percent = ((float)( this.@hp*this.hpBG.width/this.@maxHP ));
+		float  percent = ((float)( this.hp*this.hpBG.width/this.maxHP ));
 		int  hpBorder = 20;
-		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(((float)( UnityEngine.Screen.width - this.hpBG.width - hpBorder )), ((float)( hpBorder )), ((float)( this.hpBG.width )), ((float)( this.hpBG.height ))));
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, ((float)( this.hpBG.width )), ((float)( this.hpBG.height ))), this.hpBG);
-		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(0, 0, percent, ((float)( this.hpFG.height ))));
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, ((float)( this.hpFG.width )), ((float)( this.hpFG.height ))), this.hpFG);
+		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(UnityEngine.Screen.width - this.hpBG.width - hpBorder, hpBorder, this.hpBG.width, this.hpBG.height));
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, this.hpBG.width, this.hpBG.height), this.hpBG);
+		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(0, 0, percent, this.hpFG.height));
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, this.hpFG.width, this.hpFG.height), this.hpFG);
 		UnityEngine.GUI.EndGroup();
 		UnityEngine.GUI.EndGroup();
-		UnityEngine.GUI.Box(new UnityEngine.Rect(10, 10, 200, 50), (System.String) "Gems: " + this.gems);
-		UnityEngine.GUI.Box(new UnityEngine.Rect(10, 110, 200, 50), (System.String) "Totem Power: " + AI.money);
-		UnityEngine.GUI.Box(new UnityEngine.Rect(230, 10, 200, 50), (System.String) "Dynamite: " + this.numDynamites);
+		UnityEngine.GUI.Box(new UnityEngine.Rect(10, 10, 200, 50), "Gems: " + this.gems);
+		UnityEngine.GUI.Box(new UnityEngine.Rect(10, 110, 200, 50), "Totem Power: " + AI.money);
+		UnityEngine.GUI.Box(new UnityEngine.Rect(230, 10, 200, 50), "Dynamite: " + this.numDynamites);
 		if (this.wrongTotem != 0) {
-			UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(0, ((float)( UnityEngine.Screen.height - this.tex.height - hpBorder )), ((float)( this.tex.width )), ((float)( this.tex.height ))));
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, ((float)( this.tex.width )), ((float)( this.tex.height ))), this.tex);
+			UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(0, UnityEngine.Screen.height - this.tex.height - hpBorder, this.tex.width, this.tex.height));
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, this.tex.width, this.tex.height), this.tex);
 			UnityEngine.GUI.EndGroup();
-			UnityEngine.GUI.TextArea(new UnityEngine.Rect(150, ((float)( UnityEngine.Screen.height - this.tex.height - hpBorder )), 500, 100), "That\'s not the right totem, try again!", 500);
+			UnityEngine.GUI.TextArea(new UnityEngine.Rect(150, UnityEngine.Screen.height - this.tex.height - hpBorder, 500, 100), "That\'s not the right totem, try again!", 500);
 			// Counts down once per OnGUI call, not per frame, so 300 lasts fewer frames when
 			// several GUI events fire per frame.
 			this.wrongTotem -= 1;
 		}
 		if (Grid.state == "store") {
-			float  buttonWidth = ((float)( UnityEngine.Screen.width / 5 ));
+			float  buttonWidth = UnityEngine.Screen.width / 5;
 			int  buttonHeight = 100;
 			int  border = 100;
-			UnityEngine.GUI.Box(new UnityEngine.Rect(border, border, ((float)( UnityEngine.Screen.width - 2 * border )), ((float)( UnityEngine.Screen.height - 2 * border ))), string.Empty);
+			UnityEngine.GUI.Box(new UnityEngine.Rect(border, border, UnityEngine.Screen.width - 2 * border, UnityEngine.Screen.height - 2 * border), string.Empty);
 			// Vertical gap between the four upgrade rows, e.g. screen height 800 gives (800 - 200
 			// - 200) / 3 = 133.
 			int  spacing = UnityEngine.Screen.height - 2 * border - 2 * buttonHeight;
 			spacing = spacing / 3;
-			{for (int movingI = 0; ((movingI < this.maxUpgrade)); ++movingI) {
-				UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * movingI, ((float)( 75 + buttonHeight / 2 + 10 )), 30, 50), this.blue);
-				UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * movingI, ((float)( 75 + spacing + buttonHeight / 2 + 10 )), 30, 50), this.blue);
-				UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * movingI, ((float)( 75 + 2 * spacing + buttonHeight / 2 + 10 )), 30, 50), this.blue);
-				UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * movingI, ((float)( 75 + 3 * spacing + buttonHeight / 2 + 10 )), 30, 50), this.blue);
+			for (int slot = 0; slot < this.maxUpgrade; ++slot) {
+				UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * slot, 75 + buttonHeight / 2 + 10, 30, 50), this.blue);
+				UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * slot, 75 + spacing + buttonHeight / 2 + 10, 30, 50), this.blue);
+				UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * slot, 75 + 2 * spacing + buttonHeight / 2 + 10, 30, 50), this.blue);
+				UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * slot, 75 + 3 * spacing + buttonHeight / 2 + 10, 30, 50), this.blue);
 				// Cost starts at 1 and rises by one per purchase, so cost - 1 equals upgrades
 				// bought and that many slots turn yellow.
-				if (this.speedcost - 1 > movingI) {
-					UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * movingI, ((float)( 75 + buttonHeight / 2 + 10 )), 30, 50), this.yellow);
+				if (this.speedcost - 1 > slot) {
+					UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * slot, 75 + buttonHeight / 2 + 10, 30, 50), this.yellow);
 				}
-				if (this.fireratecost - 1 > movingI) {
-					UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * movingI, ((float)( 75 + spacing + buttonHeight / 2 + 10 )), 30, 50), this.yellow);
+				if (this.fireratecost - 1 > slot) {
+					UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * slot, 75 + spacing + buttonHeight / 2 + 10, 30, 50), this.yellow);
 				}
-				if (this.hpcost - 1 > movingI) {
-					UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * movingI, ((float)( 75 + 2 * spacing + buttonHeight / 2 + 10 )), 30, 50), this.yellow);
+				if (this.hpcost - 1 > slot) {
+					UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * slot, 75 + 2 * spacing + buttonHeight / 2 + 10, 30, 50), this.yellow);
 				}
-				if (this.damagecost - 1 > movingI) {
-					UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * movingI, ((float)( 75 + 3 * spacing + buttonHeight / 2 + 10 )), 30, 50), this.yellow);
+				if (this.damagecost - 1 > slot) {
+					UnityEngine.GUI.Box(new UnityEngine.Rect(340 + 40 * slot, 75 + 3 * spacing + buttonHeight / 2 + 10, 30, 50), this.yellow);
 				}
-			}}
+			}
 			// The else chain means at most one shop button is handled per GUI event.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(200 - 100, 100, 200, buttonHeight), (System.String) "Upgrade Speed\n" + ((System.String) this.speedcost.ToString() + " gem(s)")) && this.gems >= this.speedcost && this.speedcost < this.maxUpgrade + 1) {
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(200 - 100, 100, 200, buttonHeight), "Upgrade Speed\n" + this.speedcost.ToString() + " gem(s)") && this.gems >= this.speedcost && this.speedcost < this.maxUpgrade + 1) {
 				this.speed += 0.25F;
 				this.gems -= this.speedcost;
 				this.speedcost += 1;
 			}
 			else {
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(200 - 100, 100 + spacing, 200, buttonHeight), (System.String) "Upgrade Fire Rate\n" + ((System.String) this.fireratecost.ToString() + " gem(s)")) && this.gems >= this.fireratecost && this.fireratecost < this.maxUpgrade + 1) {
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(200 - 100, 100 + spacing, 200, buttonHeight), "Upgrade Fire Rate\n" + this.fireratecost.ToString() + " gem(s)") && this.gems >= this.fireratecost && this.fireratecost < this.maxUpgrade + 1) {
 					this.waitshoot -= 1;
 					// Clamped so the shoot cooldown never goes negative; 0 means a shot every
 					// frame.
@@ -148,25 +148,25 @@ public class Character : UnityEngine.MonoBehaviour {
 					this.fireratecost += 1;
 				}
 				else {
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(200 - 100, 100 + 2 * spacing, 200, buttonHeight), (System.String) "Upgrade Max HP\n" + ((System.String) this.hpcost.ToString() + " gem(s)")) && this.gems >= this.hpcost && this.hpcost < this.maxUpgrade + 1) {
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(200 - 100, 100 + 2 * spacing, 200, buttonHeight), "Upgrade Max HP\n" + this.hpcost.ToString() + " gem(s)") && this.gems >= this.hpcost && this.hpcost < this.maxUpgrade + 1) {
 						this.maxHP += 10;
-						this.@hp = ((double)( this.maxHP ));
+						this.hp = this.maxHP;
 						this.gems -= this.hpcost;
 						this.hpcost += 1;
 					}
 					else {
-						if (UnityEngine.GUI.Button(new UnityEngine.Rect(200 - 100, 100 + 3 * spacing, 200, buttonHeight), (System.String) "Upgrade Attack\n" + ((System.String) this.damagecost.ToString() + " gem(s)")) && this.gems >= this.damagecost && this.damagecost < this.maxUpgrade + 1) {
+						if (UnityEngine.GUI.Button(new UnityEngine.Rect(200 - 100, 100 + 3 * spacing, 200, buttonHeight), "Upgrade Attack\n" + this.damagecost.ToString() + " gem(s)") && this.gems >= this.damagecost && this.damagecost < this.maxUpgrade + 1) {
 							this.attack += 1;
 							this.gems -= this.damagecost;
 							this.damagecost += 1;
 						}
 						else {
-							if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 100 - 100, UnityEngine.Screen.height - buttonHeight - 100, 200, buttonHeight), (System.String) "Purchase a Dynamite\n 5 gems") && this.gems >= 5) {
+							if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 100 - 100, UnityEngine.Screen.height - buttonHeight - 100, 200, buttonHeight), "Purchase a Dynamite\n 5 gems") && this.gems >= 5) {
 								this.numDynamites += 1;
 								this.gems -= 5;
 							}
 							else {
-								if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + 200, UnityEngine.Screen.height - buttonHeight - 100, 200, buttonHeight), (System.String) "Exit Store")) {
+								if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + 200, UnityEngine.Screen.height - buttonHeight - 100, 200, buttonHeight), "Exit Store")) {
 									Grid.state = "inGame";
 									// Blocks the shop from reopening for 100 frames, because
 									// leaving it still overlaps the heal object.
@@ -178,19 +178,11 @@ public class Character : UnityEngine.MonoBehaviour {
 				}
 			}
 		}
-		if (Grid.state == "inGame" && UnityEngine.GUI.Button(new UnityEngine.Rect(0, UnityEngine.Screen.height - 300, 200, 100), (System.String) "Go back to the beginning")) {
-			float  position_0;
-			UnityEngine.Vector3  dest_obj_1;
-			float  position_2;
-			float  x_6;
-			position_0 = this.startx;
-			dest_obj_1 = this.transform.position;
-			dest_obj_1.x = x_6 = position_0;
-			this.transform.position = dest_obj_1;
-			position_2 = this.startz;
-			dest_obj_1 = this.transform.position;
-			dest_obj_1.z = x_6 = position_2;
-			this.transform.position = dest_obj_1;
+		if (Grid.state == "inGame" && UnityEngine.GUI.Button(new UnityEngine.Rect(0, UnityEngine.Screen.height - 300, 200, 100), "Go back to the beginning")) {
+			UnityEngine.Vector3  position = this.transform.position;
+			position.x = this.startx;
+			position.z = this.startz;
+			this.transform.position = position;
 			this.z = this.startz;
 			this.x = this.startx;
 		}
@@ -236,7 +228,7 @@ public class Character : UnityEngine.MonoBehaviour {
 				this.xvel = 0;
 			}
 			UnityEngine.Transform  child = this.transform.GetChild(0);
-			if (((this.zvel == 1))) {
+			if (this.zvel == 1) {
 				if (this.xvel == 0) {
 					// toRotate collects the angle still left to turn; e.g. facing 270 and pressing
 					// W adds 180.
@@ -244,7 +236,7 @@ public class Character : UnityEngine.MonoBehaviour {
 					this.angle = 90;
 				}
 				else {
-					if (((this.xvel == 1))) {
+					if (this.xvel == 1) {
 						this.toRotate += this.angle - 45;
 						this.angle = 45;
 					}
@@ -256,19 +248,19 @@ public class Character : UnityEngine.MonoBehaviour {
 			}
 			else {
 				if (this.zvel == 0) {
-					if (((this.xvel == 1))) {
+					if (this.xvel == 1) {
 						this.toRotate += this.angle - 0;
 						this.angle = 0;
 					}
 					else {
-						if (((this.xvel == -1))) {
+						if (this.xvel == -1) {
 							this.toRotate += this.angle - 180;
 							this.angle = 180;
 						}
 					}
 				}
 				else {
-					if (((this.xvel == 1))) {
+					if (this.xvel == 1) {
 						this.toRotate += this.angle - 315;
 						this.angle = 315;
 					}
@@ -321,8 +313,8 @@ public class Character : UnityEngine.MonoBehaviour {
 				this.x = this.transform.position.x;
 				this.z = this.transform.position.z;
 			}
-			if (((this.@hp <= 0))) {
-				this.@hp = 0;
+			if (this.hp <= 0) {
+				this.hp = 0;
 				UnityEngine.Debug.LogError("Lose! :(");
 				UnityEngine.PlayerPrefs.SetInt("gems", this.gems);
 				UnityEngine.PlayerPrefs.SetInt("speedcost", this.speedcost);
@@ -345,7 +337,7 @@ public class Character : UnityEngine.MonoBehaviour {
 		}
 	}
 	public virtual void  OnCollisionStay(UnityEngine.Collision col) {
-		if ((col.gameObject.tag == "tower" || col.gameObject.tag == "gemTower")) {
+		if (col.gameObject.tag == "tower" || col.gameObject.tag == "gemTower") {
 			this.state = "idle";
 			// Undoes this frame's move along the last direction walked, which keeps the player out
 			// of towers.
@@ -354,55 +346,55 @@ public class Character : UnityEngine.MonoBehaviour {
 			this.z = this.transform.position.z;
 		}
 		else {
-			if ((col.gameObject.tag == "ghost")) {
+			if (col.gameObject.tag == "ghost") {
 				UnityEngine.Object.Destroy(col.gameObject);
 			}
 			else {
-				if ((col.gameObject.tag == "heal")) {
+				if (col.gameObject.tag == "heal") {
 					this.state = "healing";
-					this.@hp += 1;
-					if (((this.@hp > this.maxHP))) {
-						this.@hp = ((double)( this.maxHP ));
+					this.hp += 1;
+					if (this.hp > this.maxHP) {
+						this.hp = this.maxHP;
 					}
 				}
 			}
 		}
 	}
 	public virtual void  OnCollisionExit(UnityEngine.Collision col) {
-		if ((col.gameObject.tag == "heal")) {
+		if (col.gameObject.tag == "heal") {
 			Grid.state = "inGame";
 		}
 	}
 	public virtual System.Collections.IEnumerator OnCollisionEnter(UnityEngine.Collision col) {
-		if ((col.gameObject.tag == "tower" || col.gameObject.tag == "gemTower")) {
+		if (col.gameObject.tag == "tower" || col.gameObject.tag == "gemTower") {
 			this.state = "idle";
 			this.transform.Translate(((float)( ((-1 * this.speed)*UnityEngine.Time.deltaTime*this.lastx) )), 0, ((float)( ((-1 * this.speed)*UnityEngine.Time.deltaTime*this.lastz) )));
 			this.x = this.transform.position.x;
 			this.z = this.transform.position.z;
 		}
 		else {
-			if ((col.gameObject.tag == "ghost")) {
+			if (col.gameObject.tag == "ghost") {
 				UnityEngine.Object.Destroy(col.gameObject);
 			}
 			else {
-				if ((col.gameObject.tag == "heal")) {
+				if (col.gameObject.tag == "heal") {
 					this.state = "healing";
 					// Entering the heal object opens the shop and refills hp, except during the
 					// cooldown after leaving, when it heals by one.
 					if (this.storewait == 0) {
-						this.@hp = ((double)( this.maxHP ));
+						this.hp = this.maxHP;
 						Grid.state = "store";
 						this.anima.SetBool("walking", false);
 					}
 					else {
-						this.@hp += 1;
-						if (((this.@hp > this.maxHP))) {
-							this.@hp = ((double)( this.maxHP ));
+						this.hp += 1;
+						if (this.hp > this.maxHP) {
+							this.hp = this.maxHP;
 						}
 					}
 				}
 				else {
-					if ((col.gameObject.tag == "gem")) {
+					if (col.gameObject.tag == "gem") {
 						this.gems += 1;
 						// Clears the grid cell of the gem; the position is truncated to int, so
 						// the gem must sit on whole coordinates inside the grid.
@@ -410,14 +402,14 @@ public class Character : UnityEngine.MonoBehaviour {
 						UnityEngine.Object.Destroy(col.gameObject);
 					}
 					else {
-						if ((col.gameObject.tag == "redGem")) {
+						if (col.gameObject.tag == "redGem") {
 							this.gems += 10;
 							Grid.grid[((int)col.transform.position.x), ((int)col.transform.position.z)] = false;
 							UnityEngine.Object.Destroy(col.gameObject);
 							Grid.redGems -= 1;
 						}
 						else {
-							if ((col.gameObject.tag == "destination")) {
+							if (col.gameObject.tag == "destination") {
 								// Waits half a second before saving and switching to the win
 								// state.
 								yield return new UnityEngine.WaitForSeconds(0.5F);
@@ -434,7 +426,7 @@ public class Character : UnityEngine.MonoBehaviour {
 								Grid.state = "win";
 							}
 							else {
-								if ((col.gameObject.tag == "falsedestination")) {
+								if (col.gameObject.tag == "falsedestination") {
 									this.wrongTotem = 300;
 								}
 							}
@@ -445,14 +437,14 @@ public class Character : UnityEngine.MonoBehaviour {
 		}
 	}
 	public virtual void  takeDamage(int amount) {
-		this.@hp -= amount;
+		this.hp -= amount;
 	}
 	public virtual void  shoot() {
 		if (this.shoottimer == 0) {
 			this.state = "shooting";
-			UnityEngine.Transform  txtr = this.transform.GetChild(0);
-			txtr = txtr.transform.GetChild(0);
-			Bullet  newproj = (Bullet) UnityEngine.Object.Instantiate(this.Bullet, new UnityEngine.Vector3(txtr.transform.position.x, txtr.transform.position.y - 0.02F, txtr.transform.position.z), this.transform.rotation);
+			UnityEngine.Transform  hand = this.transform.GetChild(0);
+			hand = hand.transform.GetChild(0);
+			Bullet  newproj = (Bullet) UnityEngine.Object.Instantiate(this.Bullet, new UnityEngine.Vector3(hand.transform.position.x, hand.transform.position.y - 0.02F, hand.transform.position.z), this.transform.rotation);
 			newproj.attack = this.attack;
 			// Sends the bullet along the facing the model is turning toward, including any
 			// rotation still pending.
@@ -465,10 +457,10 @@ public class Character : UnityEngine.MonoBehaviour {
 	public virtual void  throwDynamite() {
 		if (this.numDynamites > 0) {
 			this.state = "throwing";
-			UnityEngine.Transform  txtr = this.transform.GetChild(0);
-			txtr = txtr.transform.GetChild(0);
+			UnityEngine.Transform  hand = this.transform.GetChild(0);
+			hand = hand.transform.GetChild(0);
 			// Launched half a unit above the hand, unlike the bullet, which spawns just below it.
-			Dynamite  newproj = (Dynamite) UnityEngine.Object.Instantiate(this.Dynamite, new UnityEngine.Vector3(txtr.transform.position.x, txtr.transform.position.y + 0.5F, txtr.transform.position.z), this.transform.rotation);
+			Dynamite  newproj = (Dynamite) UnityEngine.Object.Instantiate(this.Dynamite, new UnityEngine.Vector3(hand.transform.position.x, hand.transform.position.y + 0.5F, hand.transform.position.z), this.transform.rotation);
 			newproj.angle = this.angle + this.toRotate;
 			newproj.attack = this.attack;
 			this.numDynamites -= 1;
