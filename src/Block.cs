@@ -19,14 +19,12 @@ public class Block : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool boo = true;
 		if(gameObject.tag == "destination")
 		{	
 		
 			// Destination blocks need a Light on their second child.
 			Transform light = transform.GetChild(1);
-			Light mLight = null;
-			mLight = (Light)light.GetComponent(typeof(Light));
+			Light mLight = (Light)light.GetComponent(typeof(Light));
 			if (!dim)
 			{
 				// The light rises 0.1 per frame until it passes 4, then falls.
@@ -34,7 +32,7 @@ public class Block : MonoBehaviour
 				if(mLight.intensity >4.0F) 
 					dim = true;
 			}
-			if (dim == boo)
+			if (dim)
 			{
 				mLight.intensity = mLight.intensity- 0.1F;
 				if (mLight.intensity == 0)
@@ -45,8 +43,7 @@ public class Block : MonoBehaviour
 	
 	public virtual void ApplyDamage(int damage)
 	{
-		bool boo = true;
-		if (breakable == boo)
+		if (breakable)
 		{
 			HP = HP - damage;
 			

@@ -17,7 +17,7 @@ public class Bullet : MonoBehaviour
 	public virtual void Update()
 	{
 		// Angle is in degrees: 0 moves along local x, 90 along local z.
-		transform.Translate(speed*Time.deltaTime*Mathf.Cos(angle*3.1415926535F/180),0,speed*Time.deltaTime*Mathf.Sin(angle*3.1415926535F/180));
+		transform.Translate(speed*Time.deltaTime*Mathf.Cos(angle*Mathf.PI/180),0,speed*Time.deltaTime*Mathf.Sin(angle*Mathf.PI/180));
 		// Counts frames, not seconds, so the bullet is destroyed on its sixth update.
 		time++;
 		if (time > 5)

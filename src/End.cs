@@ -12,12 +12,12 @@ public class End : UnityEngine.MonoBehaviour {
 	}
 	public virtual void  Start() {
 		// Read once in Start, so the button does not follow later screen resizes.
-		this.halfScreenW = ((float)( UnityEngine.Screen.width/2 ));
-		this.halfButtonW = ((float)( this.buttonW/2 ));
+		this.halfScreenW = UnityEngine.Screen.width/2;
+		this.halfButtonW = this.buttonW/2;
 	}
 	public virtual void  OnGUI() {
 		// The y position of 500 is fixed and not scaled to the screen.
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)( this.halfScreenW - this.halfButtonW )), 500, ((float)( this.buttonW )), ((float)( this.buttonH ))), "Restart")) {
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(this.halfScreenW - this.halfButtonW, 500, this.buttonW, this.buttonH), "Restart")) {
 			UnityEngine.Application.LoadLevel("Title");
 		}
 	}

@@ -23,17 +23,12 @@ public class GemRotation : UnityEngine.MonoBehaviour {
 		// rate depends on the frame rate.
 		child1.transform.RotateAround(this.collider.bounds.center, UnityEngine.Vector3.up, 10);
 		child2.transform.RotateAround(this.collider.bounds.center, UnityEngine.Vector3.up, 10);
-		float  position_0;
-		UnityEngine.Vector3  dest_obj_1;
-		float  position_2;
-		position_0 = child1.transform.position.y + this.a;
-		dest_obj_1 = child1.transform.position;
-		dest_obj_1.y = position_2 = position_0;
-		child1.transform.position = dest_obj_1;
-		position_0 = child2.transform.position.y + this.b;
-		dest_obj_1 = child2.transform.position;
-		dest_obj_1.y = position_2 = position_0;
-		child2.transform.position = dest_obj_1;
+		UnityEngine.Vector3  position = child1.transform.position;
+		position.y += this.a;
+		child1.transform.position = position;
+		position = child2.transform.position;
+		position.y += this.b;
+		child2.transform.position = position;
 		// Each child moves up and down between 0.4 below and 0.2 above its starting height, 0.01
 		// per frame, with the two children moving in opposite directions.
 		if (child1.transform.position.y >= this.hight1 + 0.2F) {

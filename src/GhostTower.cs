@@ -26,14 +26,14 @@ public class GhostTower : UnityEngine.MonoBehaviour {
 	}
 	public virtual void  turnToFace() {
 		// Atan2 tells the sides apart and needs no division, so any side of the tower works.
-		double  temp = UnityEngine.Mathf.Atan2(this.transform.position.x - this.character.transform.position.x, this.transform.position.z - this.character.transform.position.z);
-		temp = temp*180/3.1415927F;
-		if (temp < 0) {
-			temp += 360;
+		double  targetAngle = UnityEngine.Mathf.Atan2(this.transform.position.x - this.character.transform.position.x, this.transform.position.z - this.character.transform.position.z);
+		targetAngle = targetAngle*180/UnityEngine.Mathf.PI;
+		if (targetAngle < 0) {
+			targetAngle += 360;
 		}
 		// Turns only by the change in angle since the last turn, because Rotate is relative.
-		this.transform.Rotate(UnityEngine.Vector3.up*((float) (temp - this.angle)));
-		this.angle = temp;
+		this.transform.Rotate(UnityEngine.Vector3.up*((float) (targetAngle - this.angle)));
+		this.angle = targetAngle;
 	}
 	public virtual void  Update() {
 		if (Grid.state == "inGame") {

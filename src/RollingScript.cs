@@ -45,12 +45,6 @@ public class RollingScript : MonoBehaviour {
 	{
 
 		GUI.skin = customSkin;
-		float halfScreenW = Screen.width / 2;
-		
-		//button size
-		float halfButtonW = Screen.width * 0.2f;
-		
-		Texture s = GetComponent<GUITexture>().texture;
 
 		GUI.Box (new Rect (0, Screen.height*.6f, Screen.width, Screen.height*.4f), showText);
 
