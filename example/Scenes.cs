@@ -5,14 +5,15 @@ using UnityEngine;
 
 public static class Scenes
 {
-	/// <summary>Tiles of levels 0 to 7, so that each tile's row has its flag.</summary>
-	static readonly int[] TileCounts = { 500, 500, 500, 500, 550, 500, 475, 700 };
+	/// <summary>Grid's numberOfBlocks for levels 0 to 7, so that each tile's row has its flag (level 6
+	/// has 475 tiles, but tiles 470 to 474 need a 48th flag).</summary>
+	static readonly int[] BlockCounts = { 500, 500, 500, 500, 550, 500, 500, 700 };
 
 	public static void Register()
 	{
 		Host.Register("Title", () => new GameObject("Title").AddComponent<Title>());
 		Host.Register("CutScene1", Story);
-		for (int level = 0; level < TileCounts.Length; level++)
+		for (int level = 0; level < BlockCounts.Length; level++)
 		{
 			int built = level;
 			Host.Register("Level " + level, () => Level(built));
@@ -43,7 +44,7 @@ public static class Scenes
 		Grid grid = board.AddComponent<Grid>();
 		board.AddComponent<AI>();
 		grid.level = level;
-		grid.numberOfBlocks = TileCounts[level];
+		grid.numberOfBlocks = BlockCounts[level];
 		if (level == 6)
 			grid.numBlocks = 475;
 		new GameObject("Hints").AddComponent<SpeakingScript>().tex = new Texture2D(128, 128);

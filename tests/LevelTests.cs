@@ -198,20 +198,24 @@ public class LevelTests
 		Assert.False(Grid.grid[(int)at.x, (int)at.z]);
 	}
 
-	[Fact]
-	public void BrokenGemTowerLeavesAGemOnItsFreedCell()
+	[Theory]
+	[InlineData(0, 63)]
+	[InlineData(6, 473)] // level 6's last 5 tiles share a 48th row flag
+	public void BrokenGemTowerLeavesAGemOnItsFreedCell(int level, int pos)
 	{
-		Play.Start("Level 0");
-		Block tower = Play.All<Block>().First(b => b.gameObject.tag == "gemTower" && b.pos == 63);
+		Play.Start("Level " + level);
+		Play.All<Grid>().Single().makeNewGemTower(pos);
+		Block tower = Play.All<Block>().Last(b => b.gameObject.tag == "gemTower" && b.pos == pos);
+		Vector3 at = tower.transform.position;
 		tower.ApplyDamage(60);
 		Assert.Equal(40, tower.HP);
-		Assert.True(Grid.grid[3, 6]);
+		Assert.True(Grid.grid[(int)at.x, (int)at.z]);
 		tower.ApplyDamage(40);
 		Play.Do("wait 1");
 		Assert.Throws<MissingReferenceException>(() => tower.transform);
-		Assert.False(Grid.grid[3, 6]);
-		Assert.False(Grid.linecomplete[6]);
-		Assert.Contains(Play.Tagged("gem"), g => g.transform.position.x == 3 && g.transform.position.z == 6);
+		Assert.False(Grid.grid[(int)at.x, (int)at.z]);
+		Assert.False(Grid.linecomplete[pos / Grid.tilesPerRow]);
+		Assert.Contains(Play.Tagged("gem"), g => g.transform.position.x == at.x && g.transform.position.z == at.z);
 		Block goal = Play.All<Block>().Single(b => b.gameObject.tag == "destination");
 		goal.ApplyDamage(1000);
 		Assert.Equal(100, goal.HP);
